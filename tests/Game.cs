@@ -1,0 +1,44 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the stadium scene afresh, as the example does, with its own PlayerPrefs file.</summary>
+public static class Game
+{
+    public static GameObject Camera { get { return GameObject.Find("Main Camera"); } }
+    public static GameObject Ball { get { return GameObject.Find("Ball"); } }
+
+    public static void Start(string prefs = null)
+    {
+        Engine.Reset();
+        Engine.Seed(1);
+        Engine.PrefsFile = prefs ?? Path.GetTempFileName();
+        if (prefs == null) File.Delete(Engine.PrefsFile);
+        Stadium.Load();
+        Engine.Frame();
+    }
+
+    public static string[] Labels() { return Engine.Draws.Where(d => d.Kind == "Label").Select(d => d.Text).ToArray(); }
+
+    /// <summary>A left click at a point in GUI coordinates (origin top-left).</summary>
+    public static void Click(float x, float y)
+    {
+        Engine.MousePosition = new Vector3(x, Engine.ScreenHeight - y);
+        Engine.MouseHeld = true;
+        Engine.Frame();
+        Engine.MouseHeld = false;
+        Engine.Frame();
+    }
+
+    public static void Touch(float x, float y)
+    {
+        Engine.Touches.Add(new Vector2(x, Engine.ScreenHeight - y));
+        Engine.Frame();
+        Engine.Touches.Clear();
+    }
+
+    public static void NoErrors() { Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception")); }
+}
