@@ -222,7 +222,7 @@ public class Ball : MonoBehaviour {
 			diff = p.transform.position - bowner.transform.position;
 			angle = Quaternion.Angle(bowner.transform.rotation, Quaternion.LookRotation(diff));
 			
-			if (noDefenderBlockingPass && angle<90 && p.gameObject !=LBO2.gameObject  && Vector3.Distance(p.gameObject.transform.position,ball.transform.position)<minDistanceFromBall ) {
+			if (noDefenderBlockingPass && angle<90 && p.gameObject !=LBO2  && Vector3.Distance(p.gameObject.transform.position,ball.transform.position)<minDistanceFromBall ) {
 			
 					GOret = p.gameObject;
 					minDistanceFromBall = Vector3.Distance(p.gameObject.transform.position,ball.transform.position);
@@ -273,7 +273,7 @@ public class Ball : MonoBehaviour {
 					}
 				}
 				
-				if (noDefenderBlockingPass && p.gameObject !=LBO2.gameObject  & p.transform.position.x<16 & p.transform.position.z>17) {
+				if (noDefenderBlockingPass && p.gameObject !=LBO2  & p.transform.position.x<16 & p.transform.position.z>17) {
 					
 					if (p.transform.position.z<33)
 					{
@@ -329,7 +329,7 @@ public class Ball : MonoBehaviour {
 					}
 				}
 				
-				if (noDefenderBlockingPass && p.gameObject !=LBO2.gameObject  & p.transform.position.x<16 & p.transform.position.z>17) {
+				if (noDefenderBlockingPass && p.gameObject !=LBO2  & p.transform.position.x<16 & p.transform.position.z>17) {
 					
 					Vector3 ppp = p.transform.position;
 					
@@ -343,7 +343,7 @@ public class Ball : MonoBehaviour {
 			
 			// minDistanceFromBall carries over into the backward search below. That search runs
 			// only when no forward candidate set it, so it still starts at 100000 there.
-			if (noDefenderBlockingPass && p.gameObject !=LBO2.gameObject  && Vector3.Distance(p.gameObject.transform.position,ball.transform.position)<minDistanceFromBall ) {
+			if (noDefenderBlockingPass && p.gameObject !=LBO2  && Vector3.Distance(p.gameObject.transform.position,ball.transform.position)<minDistanceFromBall ) {
 			
 					GOret = p.gameObject;
 					minDistanceFromBall = Vector3.Distance(p.gameObject.transform.position,ball.transform.position);
@@ -378,7 +378,7 @@ public class Ball : MonoBehaviour {
 						}
 					}
 					
-					if (noDefenderBlockingPass && p.gameObject !=LBO2.gameObject  && Vector3.Distance(p.gameObject.transform.position,ball.transform.position)<minDistanceFromBall ) {
+					if (noDefenderBlockingPass && p.gameObject !=LBO2  && Vector3.Distance(p.gameObject.transform.position,ball.transform.position)<minDistanceFromBall ) {
 				
 					GOret = p.gameObject;
 					minDistanceFromBall = Vector3.Distance(p.gameObject.transform.position,ball.transform.position);

@@ -42,3 +42,23 @@ public static class Game
 
     public static void NoErrors() { Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception")); }
 }
+
+public static class Play
+{
+    /// <summary>From a fresh start through the menu's start button into the walk-in.</summary>
+    public static void WalkIn()
+    {
+        Game.Start();
+        Engine.Run(2);
+        Game.Click(876, 668);
+        Engine.Run(0.1f);
+    }
+
+    /// <summary>Through the walk-in, skipped by a click, to the kick-off with the clock not yet running.</summary>
+    public static void KickOff()
+    {
+        WalkIn();
+        Game.Click(600, 400);
+        Engine.Run(5);
+    }
+}
