@@ -54,11 +54,40 @@ public static class Play
         Engine.Run(0.1f);
     }
 
+    public static GameObject Player(string tag, int index)
+    {
+        return System.Array.Find(GameObject.FindGameObjectsWithTag(tag), p => p.GetComponent<global::Player>().index == index);
+    }
+
+    /// <summary>Puts a player at a spot and gives him the ball, as the game's own code does.</summary>
+    public static global::Player GiveBall(string tag, int index, Vector3 at)
+    {
+        GameObject go = Player(tag, index);
+        go.transform.position = at;
+        Game.Camera.GetComponent<Ball>().setBallOwner(go);
+        return go.GetComponent<global::Player>();
+    }
+
     /// <summary>Through the walk-in, skipped by a click, to the kick-off with the clock not yet running.</summary>
     public static void KickOff()
     {
         WalkIn();
         Game.Click(600, 400);
         Engine.Run(5);
+    }
+
+    /// <summary>Past the kick-off pass, with the clock running.</summary>
+    public static void OpenPlay()
+    {
+        KickOff();
+        Engine.Run(4);
+        Assert.True(Game.Camera.GetComponent<global::Match>().bCanPlay);
+    }
+
+    public static void Touch(int button)
+    {
+        if (button == 1) Game.Touch(1080, 745);
+        else if (button == 2) Game.Touch(1125, 655);
+        else Game.Touch(1225, 650);
     }
 }
