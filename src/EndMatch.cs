@@ -88,6 +88,7 @@ public class EndMatch : MonoBehaviour
             GetComponent<Controller>().bHome = true;
             GetComponent<Camera>().bEndMatch = false;
             GetComponent<Home>().bHome = true;
+            GetComponent<Match>().bHome = true;
             GameObject.Find("Music").audio.Play();
             print("home");
         }

@@ -680,6 +680,7 @@ public class Player : MonoBehaviour
         {
             if (Ball.transform.position.x > 84f & Ball.transform.position.z > 17f & Ball.transform.position.z < 33f)
             {
+                GameObject.Find("Main Camera").GetComponent<Penalty>().ballOwner = "home";
                 GameObject.Find("Main Camera").GetComponent<Match>().bCanPlay = false;
                 GameObject.Find("Main Camera").GetComponent<Camera>().reloadScene("bPenalty");
                 GameObject.Find("Boo").audio.Play();
@@ -700,6 +701,7 @@ public class Player : MonoBehaviour
         {
             if (Ball.transform.position.x < 16f & Ball.transform.position.z > 17f & Ball.transform.position.z < 33f)
             {
+                GameObject.Find("Main Camera").GetComponent<Penalty>().ballOwner = "visitor";
                 GameObject.Find("Main Camera").GetComponent<Match>().bCanPlay = false;
                 GameObject.Find("Main Camera").GetComponent<Camera>().reloadScene("bPenalty");
                 GameObject.Find("Boo").audio.Play();
@@ -1767,6 +1769,7 @@ public class Player : MonoBehaviour
         strenght = 2f;
         blockedFor = 0.5f;
         MainCamera.GetComponent<Camera>().bAut = false;
+        MainCamera.GetComponent<Aut>().bAut = false;
         GetComponent<Anim>().setAnimation("Aut", true);
         float num;
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))

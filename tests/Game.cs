@@ -73,7 +73,7 @@ public static class Play
     {
         WalkIn();
         Game.Click(600, 400);
-        Engine.Run(5);
+        Engine.Run(2.5f);
     }
 
     /// <summary>Past the kick-off pass, with the clock running.</summary>

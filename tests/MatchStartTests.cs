@@ -67,7 +67,7 @@ public class MatchStartTests
         Player taker = visitors.Single(p => p.GetComponent<Player>().index == 10).GetComponent<Player>();
         Assert.True(taker.bBallOwner);
 
-        Engine.Run(2.5f);
+        Engine.Run(3);
         Assert.True(taker.bBallOwner);
         Assert.Equal(0, Game.Camera.GetComponent<global::Match>().minute);
         Engine.Run(1);

@@ -7,7 +7,7 @@ public class OpenPlayTests
 {
     static Ball Owner { get { return Game.Camera.GetComponent<Ball>(); } }
 
-    static void HoldPad(float x, float y, float seconds)
+    internal static void HoldPad(float x, float y, float seconds)
     {
         Engine.MousePosition = new Vector3(x, Engine.ScreenHeight - y);
         Engine.MouseHeld = true;
@@ -62,6 +62,9 @@ public class OpenPlayTests
         Assert.Equal("longPass", Owner.lastAction);
         Assert.True(Game.Ball.transform.position.y > 0.2f || Game.Ball.rigidbody.velocity.y > 1);
 
+        // The visitors' outfield stands back, so the striker keeps the ball while the camera follows.
+        foreach (GameObject v in GameObject.FindGameObjectsWithTag("Visitor"))
+            if (v.GetComponent<Player>().mark != "G") v.transform.position += new Vector3(-35, 0, 0);
         Play.GiveBall("Home", 10, new Vector3(80, 0, 25));
         Engine.Run(2.5f);
         HoldPad(400, 624, 0.5f);
@@ -104,6 +107,8 @@ public class OpenPlayTests
         Assert.Equal(Owner.getNearestPlayerToBall("home", Game.Camera), active[0]);
 
         Player slider = active[0].GetComponent<Player>();
+        owner = Owner.ballOwnerGO.GetComponent<Player>();
+        Assert.Equal("visitor", owner.hv);
         slider.transform.position = owner.transform.position + new Vector3(0, 0, 1.4f);
         Play.Touch(3);
         Engine.Frame();

@@ -64,6 +64,7 @@ namespace UnityEngine
 
         static void Record(string kind, Rect rect, string text, Texture texture)
         {
+            if (Engine.layoutPass) return;
             Engine.Draws.Add(new GuiDraw { Kind = kind, Rect = rect, Text = text, Texture = texture == null ? null : texture.name, Alpha = color.a });
         }
 
@@ -75,7 +76,7 @@ namespace UnityEngine
         public static bool Button(Rect position, string text, GUIStyle style)
         {
             Record("Button", position, text, null);
-            if (!Engine.clickPending || !position.Contains(Engine.GuiMouse)) return false;
+            if (Engine.layoutPass || !Engine.clickPending || !position.Contains(Engine.GuiMouse)) return false;
             Engine.clickPending = false;
             return true;
         }
@@ -84,7 +85,7 @@ namespace UnityEngine
         public static bool RepeatButton(Rect position, string text, GUIStyle style)
         {
             Record("RepeatButton", position, text, null);
-            return Engine.MouseHeld && position.Contains(Engine.GuiMouse);
+            return !Engine.layoutPass && Engine.MouseHeld && position.Contains(Engine.GuiMouse);
         }
     }
 
