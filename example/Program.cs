@@ -39,7 +39,7 @@ while (!Engine.Quitting && (line = Console.ReadLine()) != null)
             List<string> drawn = new List<string>();
             foreach (GuiDraw d in Engine.Draws)
                 drawn.Add(d.Kind + (d.Texture != null ? " " + d.Texture : "") + (d.Text != null && d.Text != "" ? " \"" + d.Text + "\"" : "") + " " + d.Rect + (d.Alpha < 1 ? " alpha " + d.Alpha.ToString("0.##") : ""));
-            Print(drawn, 0, s => s.Substring(0, s.IndexOf(" (") < 0 ? s.Length : s.IndexOf(" (")));
+            Fold(drawn, 0, s => s.Substring(0, s.IndexOf(" (") < 0 ? s.Length : s.IndexOf(" (")), Console.WriteLine);
             break;
         case "look":
             GameObject ball = GameObject.Find("Ball");
@@ -56,19 +56,20 @@ while (!Engine.Quitting && (line = Console.ReadLine()) != null)
             break;
         default: Console.WriteLine("unknown command: " + w[0]); break;
     }
-    if (Engine.Sounds.Count > soundSeen) Console.WriteLine("sounds: " + string.Join(", ", Engine.Sounds.GetRange(soundSeen, Engine.Sounds.Count - soundSeen)));
-    soundSeen = Engine.Sounds.Count;
-    logSeen = Print(Engine.Log, logSeen, s => s);
+    List<string> sounds = new List<string>();
+    soundSeen = Fold(Engine.Sounds, soundSeen, s => s, sounds.Add);
+    if (sounds.Count > 0) Console.WriteLine("sounds: " + string.Join(", ", sounds));
+    logSeen = Fold(Engine.Log, logSeen, s => s, Console.WriteLine);
 }
 
-// Prints the lines from start on, a run of alike ones (same key) as its first with a count.
-static int Print(List<string> lines, int start, Func<string, string> key)
+// Hands on the lines from start on, a run of alike ones (same key) as its first with a count.
+static int Fold(List<string> lines, int start, Func<string, string> key, Action<string> write)
 {
     for (int i = start; i < lines.Count;)
     {
         int j = i + 1;
         while (j < lines.Count && key(lines[j]) == key(lines[i])) j++;
-        Console.WriteLine(lines[i] + (j - i > 1 ? " (x" + (j - i) + ")" : ""));
+        write(lines[i] + (j - i > 1 ? " (x" + (j - i) + ")" : ""));
         i = j;
     }
     return lines.Count;
