@@ -117,10 +117,9 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public bool isPlaying;
         /// <summary>Records which sound started, for the host to show.</summary>
-        public void Play() { isPlaying = true; Engine.Sounds.Add(name); }
-        public void Stop() { isPlaying = false; }
+        public void Play() { Engine.Sounds.Add(name); }
+        public void Stop() { }
     }
 
     public class ParticleSystem : Component
