@@ -185,7 +185,7 @@ public class Ball : MonoBehaviour {
 	/// <summary>
 	/// Candidates are Visitors behind the ball in x with no Home player within 2 units. They must
 	/// also sit less than 90 degrees off the owner's facing, which is the half-space in front of
-	/// the owner. LBO2, the owner before last, is excluded, so both bowner and LBO2 must be
+	/// the owner. LBO2, the owner before last, is excluded (none before a second owner), and bowner must be
 	/// assigned.
 	/// </summary>
 	public GameObject getGoodPlayerToPassByAngle()
