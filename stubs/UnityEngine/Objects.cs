@@ -41,9 +41,9 @@ namespace UnityEngine
         public GameObject gameObject { get { return owner; } }
         public Transform transform { get { return owner.transform; } }
         public override string name { get { return owner.name; } set { owner.name = value; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
+        public string tag { get { return owner.tag; } }
         /// <summary>Obsolete in Unity 4: it passes the value to the GameObject.</summary>
-        public bool active { get { return owner.active; } set { owner.active = value; } }
+        public bool active { set { owner.active = value; } }
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
@@ -159,7 +159,7 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Vector3 localEulerAngles { set { localRotation = Quaternion.Euler(value); } }
 
         /// <summary>Moves along the object's own axes.</summary>
         public void Translate(Vector3 translation) { position = position + rotation * translation; }
