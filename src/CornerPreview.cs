@@ -21,10 +21,11 @@ public class CornerPreview : MonoBehaviour
 
     void Update()
     {
-        // When no corner is active, the run-up state is reset so the next corner starts standing
-        // still at speed 10.
+        // When no corner is active, the run-up state and the corner's own flag are reset so the
+        // next corner starts standing still at speed 10.
         if (!this.GetComponent<Camera>().bCorner)
         {
+            bCorner = false;
             bRun = false;
             bKick = false;
             mySpeed = 10;
@@ -52,9 +53,9 @@ public class CornerPreview : MonoBehaviour
                 mySpeed = 15;
             GOkicker.GetComponent<Anim>().setAnimation("Run", false);
             GOkicker.GetComponent<Player>().transform.Translate(Vector3.forward * 1 * mySpeed * Time.deltaTime / 12);
-            // Within 1 unit of the corner spot the kick fires once: bKick stays true, so the ball
-            // is no longer pinned to the spot and the run-up is not restarted by the ball-holding
-            // step.
+            // Within 1 unit of the corner spot the kick fires once and clears Camera.bCorner, so
+            // from the next frame the ball is no longer pinned to the spot and the kicker is no
+            // longer turned toward it.
             if (Vector3.Distance(GOkicker.transform.position, GameObject.Find("Main Camera").GetComponent<Match>().vCorner) < 1f)
             {
                 bRun = false;
@@ -63,6 +64,7 @@ public class CornerPreview : MonoBehaviour
                 // resumes, so later code sees who touched the ball.
                 GameObject.Find("Main Camera").GetComponent<Ball>().lastBallOwner = GOkicker.GetComponent<Player>().hv;
                 GameObject.Find("Main Camera").GetComponent<Match>().bCanPlay = true;
+                GameObject.Find("Main Camera").GetComponent<Camera>().bCorner = false;
                 // Only a visitor kicker overrides Match.vector, picking a target by which end of
                 // the z axis (below or above 25) the kicker stands on. At exactly z 25, or for a
                 // home kicker, the existing Match.vector is used unchanged.

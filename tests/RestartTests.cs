@@ -114,6 +114,13 @@ public class RestartTests
         Engine.Run(3);
         Assert.Equal("corner", Owner.lastAction);
         Assert.True(Score.bCanPlay);
+        Engine.Run(1);
+        Assert.False(Scenes.bCorner);
+        Assert.False(corner.bCorner);
+        Player taker = Play.GiveBall("Home", 5, new Vector3(50, 0, 25));
+        OpenPlayTests.HoldPad(400, 624, 1);
+        Assert.True(taker.transform.position.x > 51);
+        Assert.InRange(taker.transform.rotation.eulerAngles.y, 75, 100);
     }
 
     [Fact]
