@@ -243,13 +243,13 @@ public class Camera : MonoBehaviour {
     }
 
     /// <summary>
-    /// Schedules a scene instead of loading it, with a 4 second delay before Update calls
+    /// Schedules a scene instead of loading it, with a 3 second delay before Update calls
     /// trueReloadScene.
     /// </summary>
     public void reloadScene(string scene)
     {
         this.calledScene = scene;
-        this.timeToReload = 4;
+        this.timeToReload = 3;
     }
 
 	private void OnGUI()

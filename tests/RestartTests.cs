@@ -20,9 +20,8 @@ public class RestartTests
 
     /// <summary>
     /// The slider tackles the carrier, as the game's own code calls it, until the referee whistles
-    /// a foul. He slides from a spot the given distance in front of the ball: a visitor from 1.2,
-    /// beyond the carrier's reach, so the fouled home carrier keeps the ball (a visitor who won it
-    /// would restart play himself after 4 s, as the free kick's scene loads); home from 0.5.
+    /// a foul. He slides from a spot the given distance in front of the ball: from 1.2 he is beyond
+    /// the carrier's reach, so the fouled carrier keeps the ball; from 0.5 the slider takes it.
     /// </summary>
     internal static void Foul(Player slider, Player carrier, Vector3 at, float inFront)
     {
@@ -165,6 +164,27 @@ public class RestartTests
         Assert.Equal("kick", Owner.lastAction);
         Assert.Equal("home", Owner.lastBallOwner);
         Assert.True(Score.bCanPlay);
+        Game.NoErrors();
+    }
+
+    [Fact]
+    public void HomeStillGetsItsFreeKickWhenTheFoulingVisitorWinsTheBall()
+    {
+        Play.OpenPlay();
+        Player slider = Play.Player("Visitor", 7).GetComponent<Player>();
+        // Not held up by his own positioning (blockedFor), so he keeps the ball he wins.
+        slider.blockedFor = 0;
+        Foul(slider, Play.Player("Home", 7).GetComponent<Player>(), new Vector3(60, 0, 25), 0.5f);
+        Engine.Run(1);
+        Assert.True(slider.bBallOwner);
+        Engine.Run(4);
+        Assert.True(Scenes.bKick);
+        Assert.False(Score.bCanPlay);
+        Assert.Contains(Engine.Draws, d => d.Texture == "shoot");
+        Play.Touch(2);
+        Engine.Run(4);
+        Assert.Equal("kick", Owner.lastAction);
+        Assert.Equal("home", Owner.lastBallOwner);
         Game.NoErrors();
     }
 
