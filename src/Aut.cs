@@ -40,8 +40,8 @@ public class Aut : MonoBehaviour
 	public void setPlayers()
 	{
 		GameObject bOwner=null;
-		// distance is shared by both home midfielder searches, so the second search picks only a
-		// midfielder nearer than the first pass found.
+		// distance is shared by both home midfielder searches; before the second search it is set
+		// to 0, as the taker stands on the restart spot, so no other midfielder is flagged.
 		float distance = 500f;
 		GameObject eOwner=null;
 		float eDistance=500f;
@@ -138,6 +138,7 @@ public class Aut : MonoBehaviour
 
 		float minPlayerX = 100000f;
 		float maxPlayerX = 0f; 
+		distance = 0f;
 
 		players = GameObject.FindGameObjectsWithTag ("Home");
 		
@@ -304,6 +305,7 @@ public class Aut : MonoBehaviour
 
 		minPlayerX = 100000f;
 		maxPlayerX = 0f; 
+		eDistance = 0f;
 		
 		players = GameObject.FindGameObjectsWithTag ("Visitor");
 		

@@ -637,7 +637,8 @@ public class Ball : MonoBehaviour {
 	public void setBallOwner(GameObject GO)
 	{
 		// All flags and owner fields are cleared before the new owner is applied, so exactly one
-		// player ends up flagged.
+		// player ends up flagged. The previous owner and pass target are kept for the checks below.
+		GameObject previousOwner = ballOwnerGO, passedTo = passToPlayerGO;
 		setBallOwnerNull();
 		
 		
@@ -666,7 +667,7 @@ public class Ball : MonoBehaviour {
 			return;
 		}
 		
-		GameObject go = ballOwnerGO;
+		GameObject go = previousOwner;
 	
 		if (go != null & GO != null) {
 			if (go.GetComponent<Player>().hv != GO.GetComponent<Player>().hv) 
@@ -734,7 +735,9 @@ public class Ball : MonoBehaviour {
 			passToPlayerGO = null;
 		}
 		
-		if (go != null) {
+		// The previous owner is held off the ball for 0.75 s, unless a tackle already blocked him
+		// for longer.
+		if (go != null && go != GO && go.GetComponent<Player>().blockedFor < 0.75f) {
 			go.GetComponent<Player>().blockedFor = 0.75f;
 		}
 
@@ -746,7 +749,7 @@ public class Ball : MonoBehaviour {
 			lastBallOwner = GO.GetComponent<Player>().hv;
 			LBO = GO.gameObject;
 			
-			if (passToPlayerGO!=null && GO.gameObject == passToPlayerGO.gameObject && !bHome)
+			if (passedTo!=null && GO.gameObject == passedTo.gameObject && !bHome)
 			{
 				Vector3 diff = transform.position-new Vector3(-20f,0,0) - transform.position;
 				 print ("animation visitors angle " + Quaternion.Angle(transform.rotation, Quaternion.LookRotation(diff)));

@@ -31,7 +31,7 @@ public class BallAction : MonoBehaviour
             {
                 // Restarts from kick-off once the stationary counter passes 10, then clears it so
                 // the restart fires once.
-                this.GetComponent<Camera>().setNewScene("bMatchStart");
+                MainCamera.GetComponent<Camera>().setNewScene("bMatchStart");
                 this.ballSomePlace = 0;
             }
         }

@@ -98,6 +98,8 @@ public class Camera : MonoBehaviour {
             GetComponent<Home>().bHome = true;
             GetComponent<Match>().bHome = true;
             GetComponent<Controller>().bHome = true;
+            this.newScene = string.Empty;
+            this.calledScene = string.Empty;
             this.resetAnimation();
 
         }

@@ -84,7 +84,7 @@ public class Computer : MonoBehaviour
         // play stops, and the goal-kick scene starts.
         if (MainCamera.GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().mark == "G")
         {
-            if (transform.position.z < 25)
+            if (MainCamera.GetComponent<Ball>().ballOwnerGO.transform.position.z < 25)
             {
                 GameObject.Find("Main Camera").GetComponent<Match>().vKick = new Vector3(95, 0, 20);
             }
@@ -115,7 +115,7 @@ public class Computer : MonoBehaviour
                 GameObject.Find("Main Camera").GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().position = new Vector3(5, 0, 25);
             }
         }
-        else if (MainCamera.GetComponent<Match>().bCanPlay && Vector3.Distance(this.Ball.transform.position, new Vector3(0, 0, 25)) < 20 && Random.Range(0, 1) < 0.05 && transform.position.x < 13 && Random.Range(0, 1) < 0.2)
+        else if (MainCamera.GetComponent<Match>().bCanPlay && Vector3.Distance(this.Ball.transform.position, new Vector3(0, 0, 25)) < 20 && Random.Range(0f, 1f) < 0.05 && transform.position.x < 13 && Random.Range(0f, 1f) < 0.2)
         {
             GameObject.Find("Main Camera").GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().shot();
 

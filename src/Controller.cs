@@ -92,9 +92,15 @@ public class Controller : MonoBehaviour
 					GameObject.Find("Main Camera").GetComponent<Penalty>().bRun = true;
 					GameObject.Find("Main Camera").GetComponent<Penalty>().action = "shot";
 				}
+				float lastPreviewTouch = this.lastButton3;
 				if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(3))
 				{
-					this.bPreview = !this.bPreview;
+					// A finger kept on the button hits it again every frame; only its first frame
+					// toggles the preview.
+					if (Time.time - lastPreviewTouch > Time.deltaTime * 1.5f)
+					{
+						this.bPreview = !this.bPreview;
+					}
 					print(Time.time + " preview down " + !this.bPreview);
 				}
 			}
@@ -147,9 +153,15 @@ public class Controller : MonoBehaviour
 					GameObject.Find("Main Camera").GetComponent<Kick>().bRun = true;
 					GameObject.Find("Main Camera").GetComponent<Kick>().action = "shot";
 				}
+				float lastPreviewTouch = this.lastButton3;
 				if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(3))
 				{
-					this.bPreview = !this.bPreview;
+					// A finger kept on the button hits it again every frame; only its first frame
+					// toggles the preview.
+					if (Time.time - lastPreviewTouch > Time.deltaTime * 1.5f)
+					{
+						this.bPreview = !this.bPreview;
+					}
 					print(Time.time + " preview down " + !this.bPreview);
 				}
 			}

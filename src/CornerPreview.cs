@@ -81,11 +81,13 @@ public class CornerPreview : MonoBehaviour
                 bRun = false;
             }
         }
-        // Controller.bContinue starts the run-up. It is checked after the kick logic, so the run
-        // starts moving on the next frame.
+        // Controller.bContinue starts the run-up, as the corner button does, so the ball is no
+        // longer held. It is checked after the kick logic, so the run starts moving on the next
+        // frame.
         if (GameObject.Find("Main Camera").GetComponent<Controller>().bContinue)
         {
             bRun = true;
+            bKick = true;
         }
     }
 

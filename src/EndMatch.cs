@@ -31,8 +31,8 @@ public class EndMatch : MonoBehaviour
             this.GetComponent<Match>().bCanPlay = false;
             this.GetComponent<Controller>().bHome = true;
 
-            // setAnimations runs every frame. It re-randomises speeds and replays the applause
-            // each frame, and re-checks for index-0 players each time.
+            // setAnimations runs every frame, so the players keep their target; the speeds and the
+            // applause are only set on the first frame of the end screen (iScene 0).
             setAnimations();            
             // The camera moves toward (0, 2, 0) at 1 unit per second and turns slowly toward (50,
             // 0, -3). A Slerp factor of deltaTime / 10 eases it in gradually rather than at a
@@ -113,8 +113,8 @@ public class EndMatch : MonoBehaviour
             else
             {
                 player.gameObject.GetComponent<Player>().position = new Vector3(50, 0, -5);
-                player.gameObject.GetComponent<Player>().speed = UnityEngine.Random.Range(5.0f, 10.0f);
-                player.gameObject.GetComponent<Player>().percentageSpeed = UnityEngine.Random.Range(0.6f, 0.8f);
+                if (iScene == 0) player.gameObject.GetComponent<Player>().speed = UnityEngine.Random.Range(5.0f, 10.0f);
+                if (iScene == 0) player.gameObject.GetComponent<Player>().percentageSpeed = UnityEngine.Random.Range(0.6f, 0.8f);
                 player.gameObject.GetComponent<Player>().bBallOwner = false;
                 player.gameObject.GetComponent<Player>().bActivated = false;
             }
@@ -130,13 +130,14 @@ public class EndMatch : MonoBehaviour
             else
             {
                 player.gameObject.GetComponent<Player>().position = new Vector3(50, 0, -5);
-                player.gameObject.GetComponent<Player>().speed = UnityEngine.Random.Range(5.0f, 20.0f);
-                player.gameObject.GetComponent<Player>().percentageSpeed = UnityEngine.Random.Range(0.6f, 0.8f);
+                if (iScene == 0) player.gameObject.GetComponent<Player>().speed = UnityEngine.Random.Range(5.0f, 20.0f);
+                if (iScene == 0) player.gameObject.GetComponent<Player>().percentageSpeed = UnityEngine.Random.Range(0.6f, 0.8f);
                 player.gameObject.GetComponent<Player>().bBallOwner = false;
                 player.gameObject.GetComponent<Player>().bActivated = false;
             }
         }
-        GameObject.Find("Applaus").audio.Play();                                   
+        if (iScene == 0) GameObject.Find("Applaus").audio.Play();
+        iScene = 1;
 
     }
     /// <summary>

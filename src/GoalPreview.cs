@@ -123,17 +123,20 @@ public class GoalPreview : MonoBehaviour
 									GetComponent<Ball> ().LBO.GetComponent<Player>().animation="Celebrate_3";
 								}
 								else  {
+							GetComponent<Ball> ().LBO.GetComponent<Anim> ().setAnimation ("Run", false);
 							if( GameObject.Find ("Ball").transform.position.x <  50){
-								p.GetComponent<Player> ().position=new Vector3(0+UnityEngine.Random.Range(-2f,2f),0,0+UnityEngine.Random.Range(-2f,2f));
+								GetComponent<Ball> ().LBO.GetComponent<Player> ().position=new Vector3(0+UnityEngine.Random.Range(-2f,2f),0,0+UnityEngine.Random.Range(-2f,2f));
 							}
 							else{
-								p.GetComponent<Player> ().position=new Vector3(100+UnityEngine.Random.Range(-2f,2f),0,0+UnityEngine.Random.Range(-2f,2f));
+								GetComponent<Ball> ().LBO.GetComponent<Player> ().position=new Vector3(100+UnityEngine.Random.Range(-2f,2f),0,0+UnityEngine.Random.Range(-2f,2f));
 							}
 								}
 					}
-					// Every celebrating player's target is reset to base_position here, overriding
-					// the run target set above.
-					p.GetComponent<Player>().position=p.GetComponent<Player>().base_position;
+					// A celebrating player who does not run goes back to base_position; a runner
+					// keeps the run target set above.
+					if (random < 0.8f) {
+						p.GetComponent<Player>().position=p.GetComponent<Player>().base_position;
+					}
 		}
 		player = GameObject.FindGameObjectsWithTag (anim_opposite);
 		foreach (GameObject p in player) {							

@@ -271,7 +271,7 @@ public class Home : MonoBehaviour {
                     
                     // When the codes would look the same, the visitor gets two letters plus "*" so
                     // the scoreboard can tell the teams apart.
-                    if (safeTeamName(TeamHomeName).Substring(0, 3).ToUpper() == TeamVisitorsName.Replace(" ",string.Empty).Substring(0, 3).ToUpper()) {
+                    if (safeTeamName(TeamHomeName).Substring(0, 3).ToUpper() == safeTeamName(TeamVisitorsName).Substring(0, 3).ToUpper()) {
                         GetComponent<Match>().TeamVisitorName = safeTeamName(TeamVisitorsName).Substring(0, 2).ToUpper() + "*";    
                     } else {
                         GetComponent<Match>().TeamVisitorName = safeTeamName(TeamVisitorsName).Substring(0, 3).ToUpper();
@@ -662,19 +662,19 @@ public class Home : MonoBehaviour {
     /// <summary>
     /// Each texture starts from the "logo/vata" fallback and is then replaced by the id-specific
     /// one. Resources.Load returns null rather than throwing for a missing asset, so a missing logo
-    /// leaves null.
+    /// keeps the fallback.
     /// </summary>
     private void loadLogo() {
         logoHome = logoHome = (Texture2D)Resources.Load("logo/vata");
         logoVisitors = logoHome = (Texture2D)Resources.Load("logo/vata");
         
         try {
-            logoHome = (Texture2D)Resources.Load("logo/" + TeamIDHome);
+            logoHome = (Texture2D)Resources.Load("logo/" + TeamIDHome) ?? logoHome;
         } catch (Exception) {
         }
         
         try {
-            logoVisitors = (Texture2D)Resources.Load("logo/" + TeamIDVisitors);
+            logoVisitors = (Texture2D)Resources.Load("logo/" + TeamIDVisitors) ?? logoVisitors;
         } catch (Exception) {
         }
         
@@ -721,6 +721,7 @@ public class Home : MonoBehaviour {
         name = name.Replace("1.FK", string.Empty);
         name = name.Replace("1. FK", string.Empty);
         name = name.Replace("1.", string.Empty);
+        name = name.Replace("0", string.Empty);
         name = name.Replace("1", string.Empty);
         name = name.Replace("2", string.Empty);
         name = name.Replace("3", string.Empty);

@@ -247,7 +247,7 @@ public class Kick : MonoBehaviour
 				{
 					this.GOkicker.transform.position = this.position + new Vector3(2f, 0f, 2f);
 				}
-				this.GOkicker.transform.rotation = Quaternion.LookRotation(this.position);
+				this.GOkicker.transform.rotation = Quaternion.LookRotation(this.position - this.GOkicker.transform.position);
 			}
 		}
 		// The kicker is made owner here so ownership is set while players are being placed. It is

@@ -33,10 +33,10 @@ public class Light : MonoBehaviour
 			// below.
 			component.light.intensity = component.light.intensity + this.step;
 		}
-		else if (this.timeToCheck < 0f)
+		else if (this.timeToCheck == 3f)
 		{
-			// After fading out, the lamp flashes back to 8 and waits a random 0 to 4 seconds
-			// before the next check.
+			// After fading out, the lamp flashes back to 8 when the timer has just run out (the
+			// check above resets it to 3) and waits a random 0 to 4 seconds before the next check.
 			component.light.intensity = 8f;
 			this.timeToCheck = Random.Range(0f, 4f);
 		}

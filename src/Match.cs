@@ -148,7 +148,7 @@ public class Match : MonoBehaviour {
                 }
                 else
                 {
-                    this.transform.rotation = Quaternion.LookRotation(this.Ball.transform.position);
+                    this.transform.rotation = Quaternion.LookRotation(this.Ball.transform.position - this.transform.position);
                 }
             }
 
@@ -165,15 +165,15 @@ public class Match : MonoBehaviour {
                 // was flipped when it was built.
                 Vector3 p = MainCamera.GetComponent<Match>().vector;
                 p = new Vector3(p.x, 0.1f, p.z * -1);
-                // Dividing by the larger of x and z scales the step so ten points span a short
-                // line; when that component is zero the division gives infinities.
-                if (p.z > p.x)
+                // Dividing by the larger size of x and z scales the step so ten points span a
+                // short line; when both are zero the division gives infinities.
+                if (Mathf.Abs(p.z) > Mathf.Abs(p.x))
                 {
-                    p = p / p.z;
+                    p = p / Mathf.Abs(p.z);
                 }
                 else
                 {
-                    p = p / p.x;
+                    p = p / Mathf.Abs(p.x);
                 }
                 lineRenderer.SetVertexCount(10);
                 lineRenderer.SetColors(Color.green, Color.green);
@@ -278,7 +278,7 @@ public class Match : MonoBehaviour {
 	/// </summary>
 	void OnGUI () {
 		GUI.depth = 2;
-		if (bHome|quit|bPlayerPreview|bSceneArrive) {return; }
+		if (bHome|bPlayerPreview|bSceneArrive) {return; }
         // Escape returns to the home scene and sets bHome so both Update and OnGUI stop on the
         // next call.
         if (Input.GetKeyDown(KeyCode.Escape))

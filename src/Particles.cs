@@ -16,7 +16,7 @@ public class Particles : MonoBehaviour {
 			bParticleMovement=GameObject.Find("Main Camera").GetComponent<Match>().bFansMovement;
 			timeToCheck = 3;
 		}
-		if (bParticleMovement) {
+		if (bParticleMovement || this.GetComponent<ParticleSystem>().isPlaying) {
 			ParticleSystem ps=this.GetComponent<ParticleSystem>();
 			timeToCheck-=Time.deltaTime;
 			if(!bParticleMovement&&ps.isPlaying){

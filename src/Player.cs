@@ -252,8 +252,8 @@ public class Player : MonoBehaviour
             }
             blockedFor = 0f;
             stopTime += Time.deltaTime;
-            // The whistle plays while the owner has waited 2–2.7 s.
-            if (stopTime > 2f & stopTime < 2.7f & bBallOwner)
+            // The whistle plays once, on the frame the owner's wait passes 2 s.
+            if (stopTime > 2f & stopTime - Time.deltaTime <= 2f & bBallOwner)
             {
                 GameObject.Find("Whistle").audio.Play();
             }
@@ -662,7 +662,7 @@ public class Player : MonoBehaviour
     {
         // The target is placed 1.5 ahead along the current heading. The slide anim uses
         // percentageSpeed 4, which playerAnimation resets once the slide ends.
-        position = Ball.transform.position + detour(Ball.transform.position, 1.5f, transform.rotation.eulerAngles.y);
+        position = detour(Ball.transform.position, 1.5f, transform.rotation.eulerAngles.y);
         // Within 1.5 of the carrier, the tackle always wins the ball. The carrier is knocked aside
         // and blocked for 2.5 s.
         if (MainCamera.GetComponent<Ball>().ballOwnerGO != null & Vector3.Distance(transform.position, MainCamera.GetComponent<Ball>().ballOwnerGO.transform.position) < 1.5f)
@@ -790,10 +790,10 @@ public class Player : MonoBehaviour
             {
                 GetComponent<Anim>().setAnimation("Walk", false);
             }
-            else if (lastKeeperMove + 0.5f < Time.deltaTime)
+            else if (lastKeeperMove + 0.5f < Time.time)
             {
                 GetComponent<Anim>().setAnimation("ShortStrafe", false);
-                lastKeeperMove = Time.deltaTime;
+                lastKeeperMove = Time.time;
             }
             else
             {
@@ -820,19 +820,19 @@ public class Player : MonoBehaviour
             {
                 GetComponent<Anim>().setAnimation("Walk", false);
             }
-            else if (lastKeeperMove + 0.5f < Time.deltaTime)
+            else if (lastKeeperMove + 0.5f < Time.time)
             {
                 GetComponent<Anim>().setAnimation("ShortStrafe", false);
-                lastKeeperMove = Time.deltaTime;
+                lastKeeperMove = Time.time;
             }
             else
             {
                 GetComponent<Anim>().setAnimation("Wait", false);
             }
         }
-        // The same parry applies to both keepers after the arc tracking. Here the ball is placed 1
-        // unit toward -x.
-        if (MainCamera.GetComponent<Ball>().ballOwnerGO == null && Vector3.Distance(transform.position, Ball.transform.position) < 1.7 && MainCamera.GetComponent<Ball>().shotDistance > 0f)
+        // The visitor keeper's parry, after the arc tracking (the home keeper's is above). Here the
+        // ball is placed 1 unit toward -x.
+        if (hv == "visitor" && MainCamera.GetComponent<Ball>().ballOwnerGO == null && Vector3.Distance(transform.position, Ball.transform.position) < 1.7 && MainCamera.GetComponent<Ball>().shotDistance > 0f)
         {
             GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwnerNull();
             GameObject.Find("Ball").rigidbody.velocity = Vector3.zero;
@@ -885,7 +885,7 @@ public class Player : MonoBehaviour
         {
             return;
         }
-        if (MainCamera.GetComponent<Match>().minute == 0f || MainCamera.GetComponent<Match>().minute == MainCamera.GetComponent<Match>().matchTime / 2f)
+        if (MainCamera.GetComponent<Match>().minute == 0f || MainCamera.GetComponent<Match>().minute == MainCamera.GetComponent<Match>().matchTime / 2f + 1f)
         {
             return;
         }
@@ -970,14 +970,13 @@ public class Player : MonoBehaviour
         }
         // Only the teammate nearest the last ball owner may sprint (performance 1.25–1.4), checked
         // about once a second.
-        timeToSprint -= Time.deltaTime;
-        if (timeToSprint < 0f)
+        if (timeToSprint < Time.fixedTime)
         {
             if (transform.gameObject == getNearPlayerToBallOwner(hv))
             {
                 performance = UnityEngine.Random.Range(1.25f, 1.4f);
             }
-            timeToSprint = 1f;
+            timeToSprint = Time.fixedTime + 1f;
         }
         // The sideways offset from the team shape is capped near ±7–8 units.
         if (targetPosition.z > 7f)
@@ -1303,13 +1302,13 @@ public class Player : MonoBehaviour
         {
             hv = "Visitor";
             d = Vector3.Distance(Ball.transform.position, new Vector3(100f, 0f, 25f));
-            angle = Vector3.Angle(Ball.transform.position, new Vector3(100f, 0f, 25f));
+            angle = Quaternion.LookRotation(new Vector3(vector.x, 0f, vector.z)).eulerAngles.y;
         }
         else
         {
             hv = "Home";
             d = Vector3.Distance(Ball.transform.position, new Vector3(0f, 0f, 25f));
-            angle = Vector3.Angle(Ball.transform.position, new Vector3(0f, 0f, 25f));
+            angle = Quaternion.LookRotation(new Vector3(vector.x, 0f, vector.z)).eulerAngles.y;
         }
 
         // A point projected from the ball. Only its z, compared with the keeper's z, decides which
@@ -1358,6 +1357,11 @@ public class Player : MonoBehaviour
         else
         {
             num = Mathf.Abs(vector.z);
+        }
+        // A zero aim is kicked with no push instead of a division by zero.
+        if (num == 0f)
+        {
+            num = 1f;
         }
 
         vector = new Vector3(vector.x, 0f, -1f * vector.z);
@@ -1488,7 +1492,8 @@ public class Player : MonoBehaviour
             j++;
         }
 
-        // If no receiver matched, `vector` is still the raw aim passed in, and num2 may be 0.
+        // If no receiver matched, `vector` is still the raw aim passed in, and num2 may be 0; it
+        // then becomes 1 before the push, so a zero aim gives none.
         float num2;
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
@@ -1509,6 +1514,10 @@ public class Player : MonoBehaviour
         else
         {
             vector += new Vector3(0f, Mathf.Abs(vector.z / 3f), 0f);
+        }
+        if (num2 == 0f)
+        {
+            num2 = 1f;
         }
 
         GameObject.Find("Ball").transform.position = GameObject.Find("Ball").transform.position + new Vector3(0f, -GameObject.Find("Ball").transform.position.y, 0f);
@@ -1713,7 +1722,7 @@ public class Player : MonoBehaviour
                         {
                             if (gameObject2.transform.position.z < base.transform.position.z)
                             {
-                                if (gameObject2.transform.position.z - 8f < base.transform.position.z)
+                                if (gameObject2.transform.position.z + 8f > base.transform.position.z)
                                 {
                                     GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = base.transform.gameObject;
                                     GameObject.Find("Main Camera").GetComponent<Ball>().timeToCheckpassToPlayerGO = 1.5f;
@@ -1729,9 +1738,9 @@ public class Player : MonoBehaviour
                     {
                         if (gameObject2.transform.position.x + 4f > base.transform.position.x)
                         {
-                            if (gameObject2.transform.position.z > base.transform.position.z)
+                            if (gameObject2.transform.position.z < base.transform.position.z)
                             {
-                                if (gameObject2.transform.position.z - 8f < base.transform.position.z)
+                                if (gameObject2.transform.position.z + 8f > base.transform.position.z)
                                 {
                                     GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = base.transform.gameObject;
                                     GameObject.Find("Main Camera").GetComponent<Ball>().timeToCheckpassToPlayerGO = 1.5f;
@@ -1781,6 +1790,12 @@ public class Player : MonoBehaviour
             num = Mathf.Abs(vector.z);
         }
 
+        // A zero aim is thrown with no push instead of a division by zero.
+        if (num == 0f)
+        {
+            num = 1f;
+        }
+
         vector = new Vector3(vector.x, 0f, -1f * vector.z);
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
@@ -1819,7 +1834,7 @@ public class Player : MonoBehaviour
         }
         else
         {
-            vector /= 1f / Mathf.Abs(vector.z);
+            vector *= 1f / Mathf.Abs(vector.z);
         }
 
         return new Vector3(vector.x, 0f, vector.z);

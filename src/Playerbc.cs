@@ -198,9 +198,9 @@ public class Playerbc : MonoBehaviour {
 			blockedFor = 0;
 			
 			stopTime += Time.deltaTime;
-			// The whistle sounds only in the window from 2 to 2.7 seconds after the stop, and only
-			// when this player holds the ball.
-			if(stopTime > 2 & stopTime < 2.7f & bBallOwner == true){
+			// The whistle sounds once, on the frame the wait passes 2 seconds after the stop, and
+			// only when this player holds the ball.
+			if(stopTime > 2 & stopTime - Time.deltaTime <= 2 & bBallOwner == true){
 				GameObject.Find("Whistle").audio.Play();
 			}
 			
@@ -535,7 +535,7 @@ public class Playerbc : MonoBehaviour {
 	/// out for 2.5 seconds. Independently, it has a 50% chance of being called a foul.
 	/// </summary>
 	private void slide(){
-		position = (this.Ball.transform.position+detour(this.Ball.transform.position,1.5f,transform.rotation.eulerAngles.y));
+		position = detour(this.Ball.transform.position,1.5f,transform.rotation.eulerAngles.y);
 		if(MainCamera.GetComponent<Ball>().ballOwnerGO != null & Vector3.Distance(transform.position,MainCamera.GetComponent<Ball>().ballOwnerGO.transform.position) < 1.5f){
 			GameObject.Find("Main Camera").GetComponent<Ball>().ballOwnerGO.GetComponent<Anim>().setAnimation("StandUp",true);
 			GameObject.Find("Main Camera").GetComponent<Ball>().ballOwnerGO.GetComponent<Anim>().setAnimation("Run",false);
@@ -645,10 +645,9 @@ public class Playerbc : MonoBehaviour {
 				this.GetComponent<Anim>().setAnimation("Walk",false);
 			}
 			else {
-				// Compares against Time.deltaTime, a frame length and not a clock.
-				if(lastKeeperMove+0.5f < Time.deltaTime){
+				if(lastKeeperMove+0.5f < Time.time){
 					this.GetComponent<Anim>().setAnimation("ShortStrafe",false);
-					lastKeeperMove = Time.deltaTime;
+					lastKeeperMove = Time.time;
 				}
 				else {
 					this.GetComponent<Anim>().setAnimation("Wait",false);
@@ -675,9 +674,9 @@ public class Playerbc : MonoBehaviour {
 				this.GetComponent<Anim>().setAnimation("Walk",false);
 			}
 			else {
-				if(lastKeeperMove+0.5f < Time.deltaTime){
+				if(lastKeeperMove+0.5f < Time.time){
 					this.GetComponent<Anim>().setAnimation("ShortStrafe",false);
-					lastKeeperMove = Time.deltaTime;
+					lastKeeperMove = Time.time;
 				}
 				else {
 					this.GetComponent<Anim>().setAnimation("Wait",false);
@@ -723,7 +722,7 @@ public class Playerbc : MonoBehaviour {
 		// Index 1 never re-plans; minMaxPosition skips it in the same way.
 		if(index == 1){ return; }
 		if(MainCamera.GetComponent<Match>().minute == 0){ return; }
-		if(MainCamera.GetComponent<Match>().minute == 0 || MainCamera.GetComponent<Match>().minute == MainCamera.GetComponent<Match>().matchTime/2){ return; }
+		if(MainCamera.GetComponent<Match>().minute == 0 || MainCamera.GetComponent<Match>().minute == MainCamera.GetComponent<Match>().matchTime/2+1){ return; }
 		if(MainCamera.GetComponent<Ball>().ballOwnerGO != null){
 			ballOwner = MainCamera.GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().hv;
 		}
@@ -1085,6 +1084,7 @@ public class Playerbc : MonoBehaviour {
 		else {
 			f = Mathf.Abs(vector.z);
 		}
+		if(f == 0){ f = 1; }
 		
 		vector = new Vector3(vector.x,0,-1*vector.z);
 
@@ -1208,6 +1208,7 @@ public class Playerbc : MonoBehaviour {
 			else {
 				vector = vector + new Vector3(0,Mathf.Abs(vector.z/3),0);
 			}
+			if(f == 0){ f = 1; }
 			
 			GameObject.Find("Ball").transform.position = GameObject.Find("Ball").transform.position+new Vector3(0,-GameObject.Find("Ball").transform.position.y,0);
 			GameObject.Find("Ball").rigidbody.AddForce(vector*GameObject.Find("Ball").rigidbody.mass*strenght*300/f);
@@ -1354,12 +1355,12 @@ public class Playerbc : MonoBehaviour {
 						}
 					}
 					else if(vector.z < 0 & vector.x > 0){
-						if(onePlayer.transform.position.x+7 > transform.position.x & onePlayer.transform.position.x-4 < transform.position.x & onePlayer.transform.position.z < transform.position.z & onePlayer.transform.position.z-8 < transform.position.z){
+						if(onePlayer.transform.position.x+7 > transform.position.x & onePlayer.transform.position.x-4 < transform.position.x & onePlayer.transform.position.z < transform.position.z & onePlayer.transform.position.z+8 > transform.position.z){
 							GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = this.gameObject;
 						}
 					}
 					else if(vector.z < 0 & vector.x < 0){
-						if(onePlayer.transform.position.x-7 < transform.position.x & onePlayer.transform.position.x+4 > transform.position.x & onePlayer.transform.position.z > transform.position.z & onePlayer.transform.position.z-8 < transform.position.z){
+						if(onePlayer.transform.position.x-7 < transform.position.x & onePlayer.transform.position.x+4 > transform.position.x & onePlayer.transform.position.z < transform.position.z & onePlayer.transform.position.z+8 > transform.position.z){
 							GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = this.gameObject;
 						}
 					}
@@ -1398,6 +1399,7 @@ public class Playerbc : MonoBehaviour {
 		else {
 			f = Mathf.Abs(vector.z);
 		}
+		if(f == 0){ f = 1; }
 		
 		vector = new Vector3(vector.x,0,-1*vector.z);
 

@@ -99,6 +99,10 @@ public class OpenPlayTests
     {
         Play.OpenPlay();
         Player owner = Play.GiveBall("Visitor", 7, new Vector3(60, 0, 25));
+        // With the ball at his feet and not held up by his own positioning (blockedFor), he keeps
+        // it: the visitor who had it is blocked for a moment after losing it.
+        Game.Ball.transform.position = owner.transform.position;
+        owner.blockedFor = 0;
         Engine.Run(1.6f);
         Play.Touch(1);
         Engine.Frame();
