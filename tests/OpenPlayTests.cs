@@ -50,6 +50,30 @@ public class OpenPlayTests
         Assert.True(Owner.ballOwnerGO == null || Owner.ballOwnerGO.tag == "Home" && Owner.ballOwnerGO != p.gameObject);
     }
 
+    /// <summary>
+    /// A short pass down the pad (toward -z) with no team-mate in its path: a team-mate on the
+    /// wrong side of the passer, or more than 8 away across the pitch, doesn't mark the passer to
+    /// wait for a return.
+    /// </summary>
+    [Fact]
+    public void AShortPassWithNoReceiverLooksOnlyOnItsOwnSideForAReturn()
+    {
+        Play.OpenPlay();
+        foreach (var (padX, mateFromPasser) in new[] { (400f, new Vector3(-5, 0, -15)), (50f, new Vector3(2, 0, 5)) })
+        {
+            Player p = Play.GiveBall("Home", 7, new Vector3(50, 0, 25));
+            HoldPad(padX, 724, 1.6f);
+            foreach (GameObject g in GameObject.FindGameObjectsWithTag("Home"))
+                if (g != p.gameObject) g.transform.position = p.transform.position + new Vector3(0, 0, 35);
+            Play.Player("Home", 8).transform.position = p.transform.position + mateFromPasser;
+            Play.Touch(1);
+            Engine.Frame();
+            Assert.Equal("pass", Owner.lastAction);
+            Assert.Null(Owner.passToPlayerGO);
+            Engine.Run(2);
+        }
+    }
+
     [Fact]
     public void TheSecondButtonLongPassesInTheOwnHalfAndShootsPastTheMiddle()
     {
@@ -137,6 +161,22 @@ public class OpenPlayTests
         Assert.Contains("Gokalp[M]", Game.Labels());
         Engine.Run(2.1f);
         Assert.DoesNotContain("Gokalp[M]", Game.Labels());
+    }
+
+    [Fact]
+    public void ANewOwnerFromTheOtherSideStopsAndTheOldOneIsHeldOffAndAVisitorMeantForAPassMeetsIt()
+    {
+        Play.OpenPlay();
+        Player home = Play.GiveBall("Home", 7, new Vector3(30, 0, 25));
+        Player visitor = Play.GiveBall("Visitor", 7, new Vector3(30, 0, 26));
+        Assert.Equal("WSPstop", visitor.lastAnimation);
+        Assert.Equal(0.75f, home.blockedFor);
+
+        Player receiver = Play.Player("Visitor", 8).GetComponent<Player>();
+        Owner.passToPlayerGO = receiver.gameObject;
+        Play.GiveBall("Visitor", 8, new Vector3(40, 0, 25));
+        Assert.Equal("Pass", receiver.animation);
+        Assert.Equal(0.275f, receiver.blockedFor);
     }
 
     [Fact]

@@ -51,7 +51,10 @@ public class RestartTests
         Assert.Equal(1, Score.GoalHome);
         Assert.True(Scenes.bGoal);
         Assert.Contains("Goal", Engine.Sounds);
-        Engine.Run(10);
+        // Some of the scorers run off to celebrate by the corner flag, the scorer among them or not.
+        Engine.Run(1);
+        Assert.Contains(GameObject.FindGameObjectsWithTag("Home"), g => Vector3.Distance(g.GetComponent<Player>().position, new Vector3(100, 0, 0)) < 3);
+        Engine.Run(9);
         Assert.True(Scenes.bMatchStart);
         Assert.Equal("1:0", Game.Labels()[2]);
         Assert.True(Play.Player("Visitor", 10).GetComponent<Player>().bBallOwner);
@@ -79,8 +82,13 @@ public class RestartTests
         Assert.Equal("home", taker.hv);
         Assert.Equal("M", taker.mark);
         Assert.Equal(50.5f, taker.transform.position.z, 1);
+        Assert.Single(GameObject.FindGameObjectsWithTag("Home").Concat(GameObject.FindGameObjectsWithTag("Visitor")), g => g.GetComponent<Player>().bBallOwner);
+        // The pad pressed at its very centre aims nowhere: the ball is thrown without a push.
+        OpenPlayTests.HoldPad(176, 624, 0.1f);
+        Assert.Equal(Vector3.zero, Score.vector);
         Play.Touch(1);
         Engine.Run(0.5f);
+        Assert.False(float.IsNaN(Game.Ball.transform.position.x));
         Assert.True(Score.bCanPlay);
         Assert.Equal(Vector3.zero, Game.Ball.GetComponent<BallAction>().autPosition);
         Assert.False(Game.Camera.GetComponent<Aut>().bAut);
@@ -153,11 +161,28 @@ public class RestartTests
     public void HomeTakesAFreeKickWithAShot()
     {
         Play.OpenPlay();
-        Foul(Play.Player("Visitor", 7).GetComponent<Player>(), Play.Player("Home", 7).GetComponent<Player>(), new Vector3(60, 0, 25), 1.2f);
-        Assert.Equal("home", Game.Camera.GetComponent<Kick>().ballOwner);
+        Player slider = Play.Player("Visitor", 7).GetComponent<Player>();
+        Foul(slider, Play.Player("Home", 7).GetComponent<Player>(), new Vector3(60, 0, 25), 1.2f);
+        // The slider runs to a spot 1.5 past the ball.
+        Assert.Equal(1.5f, Vector3.Distance(slider.position, Game.Ball.transform.position), 0);
+        Kick kick = Game.Camera.GetComponent<Kick>();
+        Assert.Equal("home", kick.ballOwner);
+        while (kick.time != 0 || kick.GOkicker == null) Engine.Frame();
+        // The kicker, placed beside the ball, faces it.
+        Assert.InRange(Quaternion.Angle(kick.GOkicker.transform.rotation, Quaternion.LookRotation(kick.position - kick.GOkicker.transform.position)), 0, 15);
         Engine.Run(5);
         Assert.True(Scenes.bKick);
         Assert.Equal(Game.Camera.GetComponent<Kick>().position.x, Game.Ball.transform.position.x);
+        // Aiming backwards draws the aim line backwards, ten steps of 1.
+        OpenPlayTests.HoldPad(100, 624, 0.2f);
+        Vector3[] line = Score.lineRenderer.positions;
+        Assert.Equal(Game.Ball.transform.position.x - 9, line[9].x, 1);
+        // A finger kept on the preview button turns the preview on once.
+        Engine.Touches.Add(new Vector2(1225, Engine.ScreenHeight - 650));
+        Engine.Run(0.08f);
+        Engine.Touches.Clear();
+        Assert.True(Game.Camera.GetComponent<Controller>().bPreview);
+        Play.Touch(3);
         OpenPlayTests.HoldPad(400, 624, 0.2f);
         Play.Touch(2);
         Engine.Run(4);
