@@ -36,8 +36,13 @@ public class MatchEndTests
         Clock.minute = 359.9f;
         Engine.Run(0.5f);
         Assert.Contains("End match", Engine.Log);
+        int applause = Engine.Sounds.Count(s => s == "Applaus");
         Engine.Run(3);
         Assert.True(Scenes.bEndMatch);
+        Assert.Equal(applause + 1, Engine.Sounds.Count(s => s == "Applaus"));
+        // The crowd keeps moving, and the lamp, once dimmed out, flashes back.
+        UnityEngine.Light lamp = GameObject.Find("Light").GetComponent<UnityEngine.Light>();
+        Assert.Contains(8, Enumerable.Range(0, 400).Select(i => { Engine.Frame(); return lamp.intensity; }).SkipWhile(i => i > 0));
         Assert.Equal(new[] { "Ankara Club", "SC Neusiedl 1919", "2", "0" }, Game.Labels().SkipWhile(l => l != "Ankara Club").Take(4).ToArray());
         Assert.Contains(Engine.Draws, d => d.Texture == "logo/1147");
         Assert.All(GameObject.FindGameObjectsWithTag("Home").Where(p => p.GetComponent<Player>().mark != "G"), p => Assert.Equal(new Vector3(50, 0, -5), p.GetComponent<Player>().position));
@@ -53,6 +58,24 @@ public class MatchEndTests
         Assert.True(Scenes.bSceneArrive);
         Assert.Equal(0, Clock.GoalHome);
         Game.NoErrors();
+    }
+
+    [Fact]
+    public void TheQuitDialogClosesOrLeadsBackToTheMenu()
+    {
+        Play.OpenPlay();
+        Clock.quit = true;
+        Engine.Frame();
+        Assert.Contains(Engine.Draws, d => d.Texture == "menu/quit");
+        Game.Click(807, 446);
+        Assert.False(Clock.quit);
+        Clock.quit = true;
+        Engine.Frame();
+        int music = Engine.Sounds.Count(s => s == "Music");
+        Game.Click(482, 446);
+        Engine.Run(1);
+        Assert.True(Game.Camera.GetComponent<Home>().bHome);
+        Assert.Equal(music + 1, Engine.Sounds.Count(s => s == "Music"));
     }
 
     [Fact]

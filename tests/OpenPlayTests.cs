@@ -180,6 +180,49 @@ public class OpenPlayTests
     }
 
     [Fact]
+    public void TheHomeKeeperKeepsToHisArcParriesForwardAndDivesTowardTheShot()
+    {
+        Play.OpenPlay();
+        Player keeper = Play.Player("Home", 1).GetComponent<Player>();
+        keeper.transform.position = new Vector3(5, 0, 25);
+        RestartTests.Roll(new Vector3(4.5f, 0.15f, 10), Vector3.zero, "visitor");
+        Engine.Run(1);
+        // His spot on the arc, 5 from the goal centre toward the ball, is (1.5, 0, 20).
+        Assert.True(keeper.transform.position.x < 4.6f && keeper.transform.position.z < 24.3f);
+
+        // A free kick he is still blocked from catching comes loose beside him: he parries it
+        // forward, away from his goal.
+        keeper.transform.position = new Vector3(5, 0, 25);
+        keeper.blockedFor = 1;
+        RestartTests.Roll(new Vector3(6.5f, 0.5f, 25), Vector3.zero, "visitor");
+        Owner.lastAction = "kick";
+        Owner.shotDistance = 20;
+        Engine.Frame();
+        Assert.True(Game.Ball.transform.position.x > keeper.transform.position.x);
+
+        keeper.transform.position = new Vector3(5, 0, 30);
+        Player shooter = Play.GiveBall("Visitor", 9, new Vector3(20, 0, 25));
+        Game.Ball.transform.position = new Vector3(19, 0.15f, 25);
+        shooter.shot();
+        Vector3 v = Game.Ball.rigidbody.velocity;
+        float arrives = 25 - v.z * 19 / v.x;
+        Assert.Equal(arrives > 30, keeper.position.z > 30);
+    }
+
+    [Fact]
+    public void AVisitorWithinTwentyOfGoalShootsOnlyNowAndThen()
+    {
+        Play.OpenPlay();
+        Play.GiveBall("Visitor", 9, new Vector3(10, 0, 40));
+        Game.Ball.transform.position = new Vector3(10, 0.15f, 39);
+        Game.Camera.transform.position = new Vector3(10, 15, 30);
+        // As the ball's owner poll would read it.
+        Owner.ballOwner = "visitor";
+        Engine.Frame();
+        Assert.NotEqual("shot", Owner.lastAction);
+    }
+
+    [Fact]
     public void WithNoInputTheVisitorsPlayAMinuteAndTheKeepersAct()
     {
         Play.OpenPlay();
