@@ -1162,14 +1162,14 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// Free kick: toward the home goal in the home half, else along Match.vector.
+    /// Free kick: a visitor's in the home half goes toward the home goal, else along Match.vector.
     /// </summary>
     public void kick()
     {
         GetComponent<Anim>().setAnimation("Kick", true);
         float num = UnityEngine.Random.Range(6.5f, 6.5f);
         Vector3 vector;
-        if (Ball.transform.position.x < 50f)
+        if (Ball.transform.position.x < 50f & hv == "visitor")
         {
             GameObject.Find("Main Camera").GetComponent<Ball>().shotDistance = Vector3.Distance(Ball.transform.position, new Vector3(0f, 0f, 25f));
             vector = new Vector3(0f, 0f, 25f) - Ball.transform.position + new Vector3(0f, 0f, UnityEngine.Random.Range(-2, 2));

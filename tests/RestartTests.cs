@@ -193,6 +193,20 @@ public class RestartTests
     }
 
     [Fact]
+    public void AHomeFreeKickInTheOwnHalfGoesWhereThePadAims()
+    {
+        Play.OpenPlay();
+        Foul(Play.Player("Visitor", 7).GetComponent<Player>(), Play.Player("Home", 7).GetComponent<Player>(), new Vector3(40, 0, 25), 1.2f);
+        Engine.Run(5);
+        Assert.True(Scenes.bKick);
+        OpenPlayTests.HoldPad(400, 624, 0.2f);
+        Play.Touch(2);
+        Engine.Run(3);
+        Assert.Equal("kick", Owner.lastAction);
+        Assert.True(Game.Ball.transform.position.x > 45);
+    }
+
+    [Fact]
     public void HomeStillGetsItsFreeKickWhenTheFoulingVisitorWinsTheBall()
     {
         Play.OpenPlay();
