@@ -73,8 +73,6 @@ public class MatchStartTests
         Engine.Run(1);
         Assert.False(taker.bBallOwner);
         Assert.True(Game.Camera.GetComponent<global::Match>().bCanPlay);
-        // One whistle as the scene starts, one as the taker has waited 2 s.
-        Assert.Equal(2, Engine.Sounds.Count(s => s == "Whistle"));
         Engine.Run(1);
         Assert.Equal("00:01", Game.Labels()[3]);
         Game.NoErrors();

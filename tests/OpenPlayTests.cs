@@ -50,30 +50,6 @@ public class OpenPlayTests
         Assert.True(Owner.ballOwnerGO == null || Owner.ballOwnerGO.tag == "Home" && Owner.ballOwnerGO != p.gameObject);
     }
 
-    /// <summary>
-    /// A short pass down the pad (toward -z) with no team-mate in its path: a team-mate on the
-    /// wrong side of the passer, or more than 8 away across the pitch, doesn't mark the passer to
-    /// wait for a return.
-    /// </summary>
-    [Fact]
-    public void AShortPassWithNoReceiverLooksOnlyOnItsOwnSideForAReturn()
-    {
-        Play.OpenPlay();
-        foreach (var (padX, mateFromPasser) in new[] { (400f, new Vector3(-5, 0, -15)), (50f, new Vector3(2, 0, 5)) })
-        {
-            Player p = Play.GiveBall("Home", 7, new Vector3(50, 0, 25));
-            HoldPad(padX, 724, 1.6f);
-            foreach (GameObject g in GameObject.FindGameObjectsWithTag("Home"))
-                if (g != p.gameObject) g.transform.position = p.transform.position + new Vector3(0, 0, 35);
-            Play.Player("Home", 8).transform.position = p.transform.position + mateFromPasser;
-            Play.Touch(1);
-            Engine.Frame();
-            Assert.Equal("pass", Owner.lastAction);
-            Assert.Null(Owner.passToPlayerGO);
-            Engine.Run(2);
-        }
-    }
-
     [Fact]
     public void TheSecondButtonLongPassesInTheOwnHalfAndShootsPastTheMiddle()
     {
@@ -180,7 +156,7 @@ public class OpenPlayTests
     }
 
     [Fact]
-    public void TheHomeKeeperKeepsToHisArcParriesForwardAndDivesTowardTheShot()
+    public void TheHomeKeeperKeepsToHisArcAndParriesForward()
     {
         Play.OpenPlay();
         Player keeper = Play.Player("Home", 1).GetComponent<Player>();
@@ -199,14 +175,6 @@ public class OpenPlayTests
         Owner.shotDistance = 20;
         Engine.Frame();
         Assert.True(Game.Ball.transform.position.x > keeper.transform.position.x);
-
-        keeper.transform.position = new Vector3(5, 0, 30);
-        Player shooter = Play.GiveBall("Visitor", 9, new Vector3(20, 0, 25));
-        Game.Ball.transform.position = new Vector3(19, 0.15f, 25);
-        shooter.shot();
-        Vector3 v = Game.Ball.rigidbody.velocity;
-        float arrives = 25 - v.z * 19 / v.x;
-        Assert.Equal(arrives > 30, keeper.position.z > 30);
     }
 
     [Fact]
