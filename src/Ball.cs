@@ -32,12 +32,12 @@ public class Ball : MonoBehaviour {
 		// The banner appears only during the 2 seconds that setBallOwner starts, green for a home
 		// owner and red otherwise.
 		if (timeToGUI>0) {
-			GUI.DrawTexture (new Rect (Screen.width-tx(150),(float)ty(10),(float)tx(150), (float)ty(40)), bg);
+			GUI.DrawTexture (new Rect (Screen.width-tx(150),ty(10),tx(150), ty(40)), bg);
 			
 			if (bHome) {
-				GUI.Label (new Rect (Screen.width-tx(150),(float)ty(10),(float)tx(150), (float)ty(40)), textToGUI,GetComponent<Home>().labelGreenSmallest());
+				GUI.Label (new Rect (Screen.width-tx(150),ty(10),tx(150), ty(40)), textToGUI,GetComponent<Home>().labelGreenSmallest());
 			} else {
-				GUI.Label (new Rect (Screen.width-tx(150),(float)ty(10),(float)tx(150), (float)ty(40)), textToGUI,GetComponent<Home>().labelRedSmallest());
+				GUI.Label (new Rect (Screen.width-tx(150),ty(10),tx(150), ty(40)), textToGUI,GetComponent<Home>().labelRedSmallest());
 			}
 					
 		

@@ -45,11 +45,11 @@ public class Controller : MonoBehaviour
 			// texture changes; button 2 raises bLongPass either way.
 			if (position.x < 50f)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tLongPass);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tLongPass);
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tPlay);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tPlay);
 			}
 			if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(2))
 			{
@@ -59,14 +59,14 @@ public class Controller : MonoBehaviour
 		}
 		else if (this.MainCamera.GetComponent<Camera>().bCorner && !this.MainCamera.GetComponent<Match>().bCanPlay)
 		{
-			Vector3 position2 = GameObject.Find("Ball").transform.position;
-			if (position2.x > 50f)
+			Vector3 position = GameObject.Find("Ball").transform.position;
+			if (position.x > 50f)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tLongPass);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tLongPass);
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tPlay);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tPlay);
 			}
 			if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(2))
 			{
@@ -83,8 +83,8 @@ public class Controller : MonoBehaviour
 			// must match "home" exactly.
 			if (this.MainCamera.GetComponent<Penalty>().ballOwner.ToLower() == "home")
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tShoot);
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(105)), (float)(Screen.height - this.ty(200)), (float)this.tx(100), (float)this.ty(100)), this.tPreview);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tShoot);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(105), Screen.height - this.ty(200), this.tx(100), this.ty(100)), this.tPreview);
 				if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(2))
 				{
 					this.bPreview = false;
@@ -108,9 +108,9 @@ public class Controller : MonoBehaviour
 			{
 				// Penalty against the home side: left, right and play buttons. Here button 2 is
 				// "right", not shoot.
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(250)), (float)(Screen.height - this.ty(105)), (float)this.tx(100), (float)this.ty(100)), this.tLeft);
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tRight);
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(105)), (float)(Screen.height - this.ty(200)), (float)this.tx(100), (float)this.ty(100)), this.tPlay);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(250), Screen.height - this.ty(105), this.tx(100), this.ty(100)), this.tLeft);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tRight);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(105), Screen.height - this.ty(200), this.tx(100), this.ty(100)), this.tPlay);
 				if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(1))
 				{
 					GameObject.Find("Main Camera").GetComponent<Penalty>().bLeft = true;
@@ -136,9 +136,9 @@ public class Controller : MonoBehaviour
 		{
 			if (this.MainCamera.GetComponent<Kick>().ballOwner == "home")
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(250)), (float)(Screen.height - this.ty(105)), (float)this.tx(100), (float)this.ty(100)), this.tShortPass);
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tShoot);
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(105)), (float)(Screen.height - this.ty(200)), (float)this.tx(100), (float)this.ty(100)), this.tPreview);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(250), Screen.height - this.ty(105), this.tx(100), this.ty(100)), this.tShortPass);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tShoot);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(105), Screen.height - this.ty(200), this.tx(100), this.ty(100)), this.tPreview);
 				if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(1))
 				{
 					this.bPreview = false;
@@ -167,7 +167,7 @@ public class Controller : MonoBehaviour
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tPlay);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tPlay);
 				if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(2))
 				{
 					this.bPreview = false;
@@ -179,7 +179,7 @@ public class Controller : MonoBehaviour
 		}
 		else if (this.MainCamera.GetComponent<Camera>().bAut && !this.MainCamera.GetComponent<Match>().bCanPlay)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(250)), (float)(Screen.height - this.ty(105)), (float)this.tx(100), (float)this.ty(100)), this.tShortPass);
+			GUI.DrawTexture(new Rect(Screen.width - this.tx(250), Screen.height - this.ty(105), this.tx(100), this.ty(100)), this.tShortPass);
 			if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(1))
 			{
 				this.bShortPass = true;
@@ -191,14 +191,14 @@ public class Controller : MonoBehaviour
 			// threshold of 60.
 			if (this.MainCamera.transform.position.x > 60f)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(250)), (float)(Screen.height - this.ty(105)), (float)this.tx(100), (float)this.ty(100)), this.tShortPass);
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tShoot);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(250), Screen.height - this.ty(105), this.tx(100), this.ty(100)), this.tShortPass);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tShoot);
 				// The sprint button is shown and accepted only while lastTimeSprint is negative,
 				// which acts as the sprint cooldown gate. Both the drawing and the tap check test
 				// the same condition.
 				if (base.GetComponent<Camera>().lastTimeSprint < 0f)
 				{
-					GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(105)), (float)(Screen.height - this.ty(200)), (float)this.tx(100), (float)this.ty(100)), this.tSprint);
+					GUI.DrawTexture(new Rect(Screen.width - this.tx(105), Screen.height - this.ty(200), this.tx(100), this.ty(100)), this.tSprint);
 				}
 				if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(1))
 				{
@@ -215,11 +215,11 @@ public class Controller : MonoBehaviour
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(250)), (float)(Screen.height - this.ty(105)), (float)this.tx(100), (float)this.ty(100)), this.tShortPass);
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tLongPass);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(250), Screen.height - this.ty(105), this.tx(100), this.ty(100)), this.tShortPass);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tLongPass);
 				if (base.GetComponent<Camera>().lastTimeSprint < 0f)
 				{
-					GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(105)), (float)(Screen.height - this.ty(200)), (float)this.tx(100), (float)this.ty(100)), this.tSprint);
+					GUI.DrawTexture(new Rect(Screen.width - this.tx(105), Screen.height - this.ty(200), this.tx(100), this.ty(100)), this.tSprint);
 				}
 				if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(1))
 				{
@@ -237,9 +237,9 @@ public class Controller : MonoBehaviour
 		}
 		else if (this.MainCamera.GetComponent<Ball>().ballOwner == "visitor" && this.MainCamera.GetComponent<Match>().bCanPlay)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(250)), (float)(Screen.height - this.ty(105)), (float)this.tx(100), (float)this.ty(100)), this.tChange);
-			GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(205)), (float)(Screen.height - this.ty(195)), (float)this.tx(100), (float)this.ty(100)), this.tPress);
-			GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(105)), (float)(Screen.height - this.ty(200)), (float)this.tx(100), (float)this.ty(100)), this.tSlide);
+			GUI.DrawTexture(new Rect(Screen.width - this.tx(250), Screen.height - this.ty(105), this.tx(100), this.ty(100)), this.tChange);
+			GUI.DrawTexture(new Rect(Screen.width - this.tx(205), Screen.height - this.ty(195), this.tx(100), this.ty(100)), this.tPress);
+			GUI.DrawTexture(new Rect(Screen.width - this.tx(105), Screen.height - this.ty(200), this.tx(100), this.ty(100)), this.tSlide);
 			if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(1))
 			{
 				this.bChange = true;
@@ -258,10 +258,10 @@ public class Controller : MonoBehaviour
 		}
 		else if (this.MainCamera.GetComponent<Ball>().ballOwner == string.Empty && this.MainCamera.GetComponent<Match>().bCanPlay)
 		{
-			GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(250)), (float)(Screen.height - this.ty(105)), (float)this.tx(100), (float)this.ty(100)), this.tChange);
+			GUI.DrawTexture(new Rect(Screen.width - this.tx(250), Screen.height - this.ty(105), this.tx(100), this.ty(100)), this.tChange);
 			if (base.GetComponent<Camera>().lastTimeSprint < 0f)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width - this.tx(105)), (float)(Screen.height - this.ty(200)), (float)this.tx(100), (float)this.ty(100)), this.tSprint);
+				GUI.DrawTexture(new Rect(Screen.width - this.tx(105), Screen.height - this.ty(200), this.tx(100), this.ty(100)), this.tSprint);
 			}
 			if ((Input.touchCount > 0 || Input.GetMouseButtonDown(0) || Input.anyKey) && this.getButton(1))
 			{
@@ -291,15 +291,15 @@ public class Controller : MonoBehaviour
 		if (this.MainCamera.GetComponent<Ball>().ballOwnerGO != null && this.MainCamera.GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().hv == "visitor")
 		{
 			float curDistance = 0f;
-			float num;
+			float distance;
 			// With curDistance 0, any player at a positive distance is eligible. A null result is
 			// not handled.
-			GameObject nearPlayerToBallOwner = this.getNearPlayerToBallOwner("home", curDistance, out num);
+			GameObject nearPlayerToBallOwner = this.getNearPlayerToBallOwner("home", curDistance, out distance);
 			nearPlayerToBallOwner.GetComponent<Player>().position = GameObject.Find("Ball").transform.position;
 			nearPlayerToBallOwner.GetComponent<Player>().bActivated = true;
 			if (Vector3.Distance(nearPlayerToBallOwner.GetComponent<Player>().transform.position, nearPlayerToBallOwner.GetComponent<Player>().position) < 0.75f)
 			{
-				GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(nearPlayerToBallOwner.gameObject);
+				GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(nearPlayerToBallOwner);
 			}
 		}
 	}
@@ -312,14 +312,14 @@ public class Controller : MonoBehaviour
 	/// </summary>
 	public GameObject getNearPlayerToBallOwner(string hv, float curDistance, out float maxDistance)
 	{
-		float num = 0f;
+		float chosenDistance = 0f;
 		// Starting bound: players 100000 or more away are never chosen.
-		float num2 = 100000f;
-		GameObject gameObject = null;
-		GameObject gameObject2 = this.MainCamera.GetComponent<Ball>().LBO;
-		if (gameObject2 == null)
+		float nearestDistance = 100000f;
+		GameObject nearest = null;
+		GameObject origin = this.MainCamera.GetComponent<Ball>().LBO;
+		if (origin == null)
 		{
-			gameObject2 = GameObject.Find("Ball").gameObject;
+			origin = GameObject.Find("Ball");
 		}
 		// Any value other than "home" maps to the "Visitor" tag.
 		if (hv == "home")
@@ -330,17 +330,17 @@ public class Controller : MonoBehaviour
 		{
 			hv = "Visitor";
 		}
-		foreach (GameObject gameObject3 in GameObject.FindGameObjectsWithTag(hv))
+		foreach (GameObject player in GameObject.FindGameObjectsWithTag(hv))
 		{
-			if (gameObject2.gameObject != gameObject3.gameObject && Vector3.Distance(gameObject2.transform.position, gameObject3.gameObject.transform.position) < num2 && Vector3.Distance(gameObject2.transform.position, gameObject3.gameObject.transform.position) > 0f && curDistance < Vector3.Distance(gameObject2.transform.position, gameObject3.gameObject.transform.position))
+			if (origin != player && Vector3.Distance(origin.transform.position, player.transform.position) < nearestDistance && Vector3.Distance(origin.transform.position, player.transform.position) > 0f && curDistance < Vector3.Distance(origin.transform.position, player.transform.position))
 			{
-				num2 = Vector3.Distance(gameObject2.transform.position, gameObject3.gameObject.transform.position);
-				gameObject = gameObject3.gameObject;
-				num = num2;
+				nearestDistance = Vector3.Distance(origin.transform.position, player.transform.position);
+				nearest = player;
+				chosenDistance = nearestDistance;
 			}
 		}
-		maxDistance = num;
-		return gameObject;
+		maxDistance = chosenDistance;
+		return nearest;
 	}
 
 	/// <summary>
@@ -387,26 +387,16 @@ public class Controller : MonoBehaviour
 			// Input touch positions have their origin at the bottom-left, while GUI rectangles
 			// start at the top-left. Example: on a 1080-high screen, a touch at y = 80 becomes
 			// 1000.
-			float num = (float)Screen.height - position.y;
-			string text = this.myTouch;
+			float y = Screen.height - position.y;
 			// Appends every touch to the debug text on every call and never clears it, so the
 			// label drawn at the top of OnGUI keeps growing.
-			this.myTouch = string.Concat(new object[]
-			{
-				text,
-				" /// ",
-				i,
-				". touch: ",
-				touch.position,
-				" vec: ",
-				position
-			});
+			this.myTouch += " /// " + i + ". touch: " + touch.position + " vec: " + position;
 			if (order == 1)
 			{
 				// Button 1 hit box matches the texture drawn at Screen.width - tx(250),
 				// Screen.height - ty(105), size 100x100 in tx/ty units. Touch y is measured from
 				// the bottom, so it was flipped into GUI space (top origin) above.
-				if (x > (float)Screen.width - (float)this.tx(250) && x < (float)Screen.width - (float)this.tx(150) && num > (float)Screen.height - (float)this.ty(105) && num < (float)Screen.height - (float)this.ty(5))
+				if (x > Screen.width - this.tx(250) && x < Screen.width - this.tx(150) && y > Screen.height - this.ty(105) && y < Screen.height - this.ty(5))
 				{
 					this.lastButton1 = Time.time;
 					return true;
@@ -416,13 +406,13 @@ public class Controller : MonoBehaviour
 			{
 				// Button 2 hit box matches the texture drawn at Screen.width - tx(205),
 				// Screen.height - ty(195).
-				if (x > (float)Screen.width - (float)this.tx(205) && x < (float)Screen.width - (float)this.tx(105) && num > (float)Screen.height - (float)this.ty(195) && num < (float)Screen.height - (float)this.ty(95))
+				if (x > Screen.width - this.tx(205) && x < Screen.width - this.tx(105) && y > Screen.height - this.ty(195) && y < Screen.height - this.ty(95))
 				{
 					this.lastButton2 = Time.time;
 					return true;
 				}
 			}
-			else if (order == 3 && x > (float)Screen.width - (float)this.tx(105) && x < (float)Screen.width - (float)this.tx(5) && num > (float)Screen.height - (float)this.ty(200) && num < (float)Screen.height - (float)this.ty(100))
+			else if (order == 3 && x > Screen.width - this.tx(105) && x < Screen.width - this.tx(5) && y > Screen.height - this.ty(200) && y < Screen.height - this.ty(100))
 			{
 				this.lastButton3 = Time.time;
 				return true;

@@ -3,10 +3,8 @@ using UnityEngine;
 using Random = UnityEngine.Random;
 
 
-// Token: 0x02000024 RID: 36
 public class Kick : MonoBehaviour
 {
-	// Token: 0x06000108 RID: 264 RVA: 0x000122E8 File Offset: 0x000106E8
 	private void Update()
 	{
 		// Outside a set piece the kicker never runs, so any leftover run state is cleared here.
@@ -96,141 +94,136 @@ public class Kick : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06000109 RID: 265 RVA: 0x00012724 File Offset: 0x00010B24
 	public void basic_position_shot()
 	{
 		// Places both teams for a free kick taken at position by ballOwner ("home" or "visitor").
 		// The pitch runs 0 to 100 along x. Home attacks the goal at (100, 0, 25) and visitor
 		// attacks (0, 0, 25).
-		string text = string.Empty;
-		string text2 = string.Empty;
+		string ownTag = string.Empty;
 		if (this.ballOwner == "home")
 		{
-			text = "Home";
-			text2 = "Visitor";
+			ownTag = "Home";
 		}
 		else
 		{
-			text = "Visitor";
-			text2 = "Home";
+			ownTag = "Visitor";
 		}
-		GameObject[] array;
-		GameObject gameObject = GameObject.Find("Ball");
+		GameObject[] players;
 		// Player x depends on the mark and the side; z stays near the player's own base_position.
 		// The integer Random.Range excludes its upper bound, so for example "C" gets 50 + [-2,
 		// 10), which is 48 to 57.
-		if (text == "Home")
+		if (ownTag == "Home")
 		{
-			array = GameObject.FindGameObjectsWithTag("Home");
-			foreach (GameObject gameObject2 in array)
+			players = GameObject.FindGameObjectsWithTag("Home");
+			foreach (GameObject player in players)
 			{
-				if (gameObject2.GetComponent<Player>().mark == "C")
+				if (player.GetComponent<Player>().mark == "C")
 				{
-					gameObject2.transform.position = new Vector3((float)(50 + Random.Range(-2, 10)), 0f, gameObject2.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(50 + Random.Range(-2, 10), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject2.GetComponent<Player>().mark == "CW")
+				else if (player.GetComponent<Player>().mark == "CW")
 				{
-					gameObject2.transform.position = new Vector3((float)(70 + Random.Range(-20, 20)), 0f, gameObject2.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(70 + Random.Range(-20, 20), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject2.GetComponent<Player>().mark == "M")
+				else if (player.GetComponent<Player>().mark == "M")
 				{
-					gameObject2.transform.position = new Vector3((float)(65 + Random.Range(0, 10)), 0f, gameObject2.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(65 + Random.Range(0, 10), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject2.GetComponent<Player>().mark == "W")
+				else if (player.GetComponent<Player>().mark == "W")
 				{
-					gameObject2.transform.position = new Vector3((float)(88 + Random.Range(-3, 3)), 0f, gameObject2.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(88 + Random.Range(-3, 3), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject2.GetComponent<Player>().mark == "F")
+				else if (player.GetComponent<Player>().mark == "F")
 				{
-					gameObject2.transform.position = new Vector3((float)(89 + Random.Range(-2, 1)), 0f, gameObject2.GetComponent<Player>().base_position.z + (float)Random.Range(-3, 3));
+					player.transform.position = new Vector3(89 + Random.Range(-2, 1), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-3, 3));
 				}
 			}
-			array = GameObject.FindGameObjectsWithTag("Visitor");
-			foreach (GameObject gameObject3 in array)
+			players = GameObject.FindGameObjectsWithTag("Visitor");
+			foreach (GameObject player in players)
 			{
-				if (gameObject3.GetComponent<Player>().mark == "C")
+				if (player.GetComponent<Player>().mark == "C")
 				{
-					gameObject3.transform.position = new Vector3((float)(92 + Random.Range(-2, 2)), 0f, gameObject3.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(92 + Random.Range(-2, 2), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject3.GetComponent<Player>().mark == "CW")
+				else if (player.GetComponent<Player>().mark == "CW")
 				{
-					gameObject3.transform.position = new Vector3((float)(92 + Random.Range(-4, 4)), 0f, gameObject3.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(92 + Random.Range(-4, 4), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject3.GetComponent<Player>().mark == "M")
+				else if (player.GetComponent<Player>().mark == "M")
 				{
-					gameObject3.transform.position = new Vector3((float)(87 + Random.Range(0, 3)), 0f, gameObject3.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(87 + Random.Range(0, 3), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject3.GetComponent<Player>().mark == "W")
+				else if (player.GetComponent<Player>().mark == "W")
 				{
-					gameObject3.transform.position = new Vector3((float)(90 + Random.Range(0, 3)), 0f, gameObject3.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(90 + Random.Range(0, 3), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject3.GetComponent<Player>().mark == "F")
+				else if (player.GetComponent<Player>().mark == "F")
 				{
-					gameObject3.transform.position = new Vector3((float)(60 + Random.Range(-10, 10)), 0f, gameObject3.GetComponent<Player>().base_position.z + (float)Random.Range(-3, 3));
+					player.transform.position = new Vector3(60 + Random.Range(-10, 10), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-3, 3));
 				}
 			}
 		}
 		else
 		{
-			array = GameObject.FindGameObjectsWithTag("Visitor");
-			foreach (GameObject gameObject4 in array)
+			players = GameObject.FindGameObjectsWithTag("Visitor");
+			foreach (GameObject player in players)
 			{
-				if (gameObject4.GetComponent<Player>().mark == "C")
+				if (player.GetComponent<Player>().mark == "C")
 				{
 					// The visitor layout mirrors the home one as 100 - x. A visitor "C" lands at
 					// 100 - (48..57), which is 43 to 52.
-					gameObject4.transform.position = new Vector3((float)(100 - (50 + Random.Range(-2, 10))), 0f, gameObject4.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(100 - (50 + Random.Range(-2, 10)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject4.GetComponent<Player>().mark == "CW")
+				else if (player.GetComponent<Player>().mark == "CW")
 				{
-					gameObject4.transform.position = new Vector3((float)(100 - (70 + Random.Range(-20, 20))), 0f, gameObject4.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(100 - (70 + Random.Range(-20, 20)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject4.GetComponent<Player>().mark == "M")
+				else if (player.GetComponent<Player>().mark == "M")
 				{
-					gameObject4.transform.position = new Vector3((float)(100 - (65 + Random.Range(0, 10))), 0f, gameObject4.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(100 - (65 + Random.Range(0, 10)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject4.GetComponent<Player>().mark == "W")
+				else if (player.GetComponent<Player>().mark == "W")
 				{
-					gameObject4.transform.position = new Vector3((float)(100 - (88 + Random.Range(-3, 3))), 0f, gameObject4.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(100 - (88 + Random.Range(-3, 3)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject4.GetComponent<Player>().mark == "F")
+				else if (player.GetComponent<Player>().mark == "F")
 				{
-					gameObject4.transform.position = new Vector3((float)(100 - (89 + Random.Range(-2, 1))), 0f, gameObject4.GetComponent<Player>().base_position.z + (float)Random.Range(-3, 3));
+					player.transform.position = new Vector3(100 - (89 + Random.Range(-2, 1)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-3, 3));
 				}
 			}
-			array = GameObject.FindGameObjectsWithTag("Home");
-			foreach (GameObject gameObject5 in array)
+			players = GameObject.FindGameObjectsWithTag("Home");
+			foreach (GameObject player in players)
 			{
-				if (gameObject5.GetComponent<Player>().mark == "C")
+				if (player.GetComponent<Player>().mark == "C")
 				{
-					gameObject5.transform.position = new Vector3((float)(100 - (92 + Random.Range(-2, 2))), 0f, gameObject5.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(100 - (92 + Random.Range(-2, 2)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject5.GetComponent<Player>().mark == "CW")
+				else if (player.GetComponent<Player>().mark == "CW")
 				{
-					gameObject5.transform.position = new Vector3((float)(100 - (92 + Random.Range(-4, 4))), 0f, gameObject5.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(100 - (92 + Random.Range(-4, 4)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject5.GetComponent<Player>().mark == "M")
+				else if (player.GetComponent<Player>().mark == "M")
 				{
-					gameObject5.transform.position = new Vector3((float)(100 - (87 + Random.Range(0, 3))), 0f, gameObject5.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(100 - (87 + Random.Range(0, 3)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject5.GetComponent<Player>().mark == "W")
+				else if (player.GetComponent<Player>().mark == "W")
 				{
-					gameObject5.transform.position = new Vector3((float)(100 - (90 + Random.Range(0, 3))), 0f, gameObject5.GetComponent<Player>().base_position.z + (float)Random.Range(-2, 2));
+					player.transform.position = new Vector3(100 - (90 + Random.Range(0, 3)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-2, 2));
 				}
-				else if (gameObject5.GetComponent<Player>().mark == "F")
+				else if (player.GetComponent<Player>().mark == "F")
 				{
-					gameObject5.transform.position = new Vector3((float)(100 - (60 + Random.Range(-10, 10))), 0f, gameObject5.GetComponent<Player>().base_position.z + (float)Random.Range(-3, 3));
+					player.transform.position = new Vector3(100 - (60 + Random.Range(-10, 10)), 0f, player.GetComponent<Player>().base_position.z + Random.Range(-3, 3));
 				}
 			}
 		}
-		array = GameObject.FindGameObjectsWithTag(text);
-		foreach (GameObject gameObject6 in array)
+		players = GameObject.FindGameObjectsWithTag(ownTag);
+		foreach (GameObject player in players)
 		{
 			// The player with index 5 on the side in possession takes the kick. He starts 2 units
 			// behind the ball in x (toward his own half) and 2 units over in z.
-			if (gameObject6.GetComponent<Player>().index == 5)
+			if (player.GetComponent<Player>().index == 5)
 			{
-				this.GOkicker = gameObject6.GetComponent<Player>().gameObject;
+				this.GOkicker = player;
 				if (this.position.z > 25f & this.ballOwner == "home")
 				{
 					this.GOkicker.transform.position = this.position + new Vector3(-2f, 0f, 2f);
@@ -255,23 +248,22 @@ public class Kick : MonoBehaviour
 		GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(this.GOkicker);
 		if (this.ballOwner == "home")
 		{
-			array = GameObject.FindGameObjectsWithTag("Visitor");
+			players = GameObject.FindGameObjectsWithTag("Visitor");
 		}
 		else
 		{
-			array = GameObject.FindGameObjectsWithTag("Home");
+			players = GameObject.FindGameObjectsWithTag("Home");
 		}
-		float num = -2f;
-		float num2 = 0f;
-		foreach (GameObject gameObject7 in array)
+		float slot = -2f;
+		foreach (GameObject player in players)
 		{
 			// The wall is built from defenders within 9 units of the ball, plus indexes 5 to 7
 			// wherever they are.
-			if (Vector3.Distance(gameObject7.transform.position, this.position) < 9f | gameObject7.GetComponent<Player>().index == 5 | gameObject7.GetComponent<Player>().index == 6 | gameObject7.GetComponent<Player>().index == 7)
+			if (Vector3.Distance(player.transform.position, this.position) < 9f | player.GetComponent<Player>().index == 5 | player.GetComponent<Player>().index == 6 | player.GetComponent<Player>().index == 7)
 			{
-				// num starts at -2, so the first wall player gets a z offset of -0.5, then 0, then
+				// slot starts at -2, so the first wall player gets a z offset of -0.5, then 0, then
 				// +0.5 and so on.
-				num += 1f;
+				slot += 1f;
 				if (this.ballOwner == "home")
 				{
 					// The wall only forms when the ball is within 30 units of the defended goal
@@ -279,48 +271,47 @@ public class Kick : MonoBehaviour
 					// at (80, 0, 25) puts the first man at (89.15, 0, 24.5).
 					if (Vector3.Distance(this.position, new Vector3(100f, 0f, 25f)) < 30f)
 					{
-						Vector3 b = (new Vector3(100f, 0f, 25f) - this.position) / (Vector3.Distance(new Vector3(100f, 0f, 25f), this.position) / 9.15f) + new Vector3(0f, 0f, 0.5f * num);
-						gameObject7.transform.position = this.position + b;
+						Vector3 offset = (new Vector3(100f, 0f, 25f) - this.position) / (Vector3.Distance(new Vector3(100f, 0f, 25f), this.position) / 9.15f) + new Vector3(0f, 0f, 0.5f * slot);
+						player.transform.position = this.position + offset;
 					}
 				}
 				else if (Vector3.Distance(this.position, new Vector3(0f, 0f, 25f)) < 30f)
 				{
-					Vector3 b = (new Vector3(0f, 0f, 25f) - this.position) / (Vector3.Distance(new Vector3(0f, 0f, 25f), this.position) / 9.15f) + new Vector3(0f, 0f, 0.5f * num);
-					gameObject7.transform.position = this.position + b;
+					Vector3 offset = (new Vector3(0f, 0f, 25f) - this.position) / (Vector3.Distance(new Vector3(0f, 0f, 25f), this.position) / 9.15f) + new Vector3(0f, 0f, 0.5f * slot);
+					player.transform.position = this.position + offset;
 				}
 			}
 		}
 		if (this.ballOwner == "home")
 		{
-			array = GameObject.FindGameObjectsWithTag("Home");
+			players = GameObject.FindGameObjectsWithTag("Home");
 		}
 		else
 		{
-			array = GameObject.FindGameObjectsWithTag("Visitor");
+			players = GameObject.FindGameObjectsWithTag("Visitor");
 			// A visitor kick taken with the ball beyond x = 35 is always played as a pass.
 			if (this.position.x > 35f)
 			{
 				this.action = "pass";
 			}
 		}
-		num = -2f;
-		num2 = 0f;
-		foreach (GameObject gameObject8 in array)
+		slot = -2f;
+		foreach (GameObject player in players)
 		{
 			// Attackers other than the kicker who are within 5 units of the ball are moved 15
 			// units toward the goal being attacked. They are spaced 0.5 apart in z.
-			if (Vector3.Distance(gameObject8.transform.position, this.position) < 5f & gameObject8.gameObject != this.GOkicker.gameObject)
+			if (Vector3.Distance(player.transform.position, this.position) < 5f & player != this.GOkicker)
 			{
-				num += 1f;
+				slot += 1f;
 				if (this.ballOwner == "home")
 				{
-					Vector3 b = (new Vector3(100f, 0f, 25f) - this.position) / (Vector3.Distance(new Vector3(100f, 0f, 25f), this.position) / 15f) + new Vector3(0f, 0f, 0.5f * num);
-					gameObject8.transform.position = this.position + b;
+					Vector3 offset = (new Vector3(100f, 0f, 25f) - this.position) / (Vector3.Distance(new Vector3(100f, 0f, 25f), this.position) / 15f) + new Vector3(0f, 0f, 0.5f * slot);
+					player.transform.position = this.position + offset;
 				}
 				else
 				{
-					Vector3 b = (new Vector3(0f, 0f, 25f) - this.position) / (Vector3.Distance(new Vector3(0f, 0f, 25f), this.position) / 15f) + new Vector3(0f, 0f, 0.5f * num);
-					gameObject8.transform.position = this.position + b;
+					Vector3 offset = (new Vector3(0f, 0f, 25f) - this.position) / (Vector3.Distance(new Vector3(0f, 0f, 25f), this.position) / 15f) + new Vector3(0f, 0f, 0.5f * slot);
+					player.transform.position = this.position + offset;
 				}
 			}
 		}
@@ -330,49 +321,37 @@ public class Kick : MonoBehaviour
 		GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(null);
 	}
 
-	// Token: 0x0600010A RID: 266 RVA: 0x00013AF8 File Offset: 0x00011EF8
 	public Vector3 detour(Vector3 origin, float distance, float angle)
 	{
 		// angle is in degrees. 0 points along +z and 90 along +x. Example: origin (0, 0, 0),
 		// distance 10, angle 90 gives (10, 0, 0). The result always has y = 0.
-		float z = origin.z + distance * Mathf.Cos(angle * 0.017453292f);
-		float x = origin.x + distance * Mathf.Sin(angle * 0.017453292f);
+		float z = origin.z + distance * Mathf.Cos(angle * Mathf.Deg2Rad);
+		float x = origin.x + distance * Mathf.Sin(angle * Mathf.Deg2Rad);
 		return new Vector3(x, 0f, z);
 	}
 
-	// Token: 0x0600010B RID: 267 RVA: 0x00013B48 File Offset: 0x00011F48
 	private void Start()
 	{
 		this.MainCamera = GameObject.Find("Main Camera");
 	}
 
-	// Token: 0x04000318 RID: 792
 	public bool bKick;
 
-	// Token: 0x04000319 RID: 793
 	public float time;
 
-	// Token: 0x0400031A RID: 794
 	public GameObject GOkicker;
 
-	// Token: 0x0400031B RID: 795
 	public GameObject MainCamera;
 
-	// Token: 0x0400031C RID: 796
 	public bool bRun;
 
-	// Token: 0x0400031D RID: 797
 	public Vector3 position = new Vector3(20f, 0f, 30f);
 
-	// Token: 0x0400031E RID: 798
 	public string ballOwner = "visitor";
 
-	// Token: 0x0400031F RID: 799
 	public string action = "shot";
 
-	// Token: 0x04000320 RID: 800
 	private float mySpeed = 10f;
 
-	// Token: 0x04000321 RID: 801
 	private Vector3 vectorPassShoot = Vector3.zero;
 }
