@@ -239,10 +239,10 @@ public class Player : MonoBehaviour
             speed = 20f;
             if (!bActivated && !bBallOwner)
             {
-                Vector3 vector = Ball.transform.position - transform.position;
-                if (vector.x != 0f | vector.z != 0f)
+                Vector3 toBall = Ball.transform.position - transform.position;
+                if (toBall.x != 0f | toBall.z != 0f)
                 {
-                    transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(vector.x, 0f, vector.z)), Time.time * fRspeed);
+                    transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(toBall.x, 0f, toBall.z)), Time.time * fRspeed);
                 }
 
                 if (MainCamera.GetComponent<Ball>().ballOwnerGO == null && Vector3.Distance(transform.position, Ball.transform.position) < 1f)
@@ -260,8 +260,8 @@ public class Player : MonoBehaviour
         }
         else if (MainCamera.GetComponent<Match>().bCanPlay && transform.FindChild("Futbolero_genericAnm").animation.IsPlaying("Wait"))
         {
-            Vector3 vector2 = Ball.transform.position - transform.position;
-            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(vector2.x, 0f, vector2.z)), Time.time);
+            Vector3 toBall = Ball.transform.position - transform.position;
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(new Vector3(toBall.x, 0f, toBall.z)), Time.time);
         }
         else
         {
@@ -280,13 +280,13 @@ public class Player : MonoBehaviour
             GameObject.Find("Arena").audio.Play();
             GameObject.Find("Ball").GetComponent<BallAction>().autPosition = new Vector3(0f, 0f, 0f);
             GameObject.Find("Ball").GetComponent<BallAction>().blockBallFor = 0.5f;
-            float num2 = 2f;
+            float power = 2f;
             // A ball near the centre spot means a kick-off. It is aimed straight along z with
             // lower power.
             if (!MainCamera.GetComponent<Match>().bCanPlay & Vector3.Distance(Ball.transform.position, new Vector3(50f, 0f, 25f)) < 2f)
             {
                 MainCamera.GetComponent<Match>().vector = new Vector3(0f, 0f, 50f);
-                num2 = 1f;
+                power = 1f;
                 GameObject.Find("Main Camera").GetComponent<Ball>().lastBallOwner = hv;
             }
 
@@ -294,7 +294,7 @@ public class Player : MonoBehaviour
             // Match.vector's convention.
             if (MainCamera.GetComponent<Aut>().bAut)
             {
-                num2 = 0.8f;
+                power = 0.8f;
                 if (hv == "visitor")
                 {
                     if (Ball.transform.position.z < 25f)
@@ -306,19 +306,19 @@ public class Player : MonoBehaviour
                         MainCamera.GetComponent<Match>().vector = new Vector3(UnityEngine.Random.Range(-3, 3), 0f, 0f);
                     }
 
-                    GameObject gameObject = MainCamera.GetComponent<Ball>().getNearestPlayerToBall(hv, transform.gameObject);
-                    if (gameObject != null)
+                    GameObject receiver = MainCamera.GetComponent<Ball>().getNearestPlayerToBall(hv, transform.gameObject);
+                    if (receiver != null)
                     {
-                        Vector3 vector3 = gameObject.transform.position - transform.position;
-                        MainCamera.GetComponent<Match>().vector = new Vector3(vector3.x, 0f, vector3.z * -1f);
+                        Vector3 toReceiver = receiver.transform.position - transform.position;
+                        MainCamera.GetComponent<Match>().vector = new Vector3(toReceiver.x, 0f, toReceiver.z * -1f);
                     }
                 }
 
-                aut(num2, MainCamera.GetComponent<Match>().vector);
+                aut(power, MainCamera.GetComponent<Match>().vector);
             }
             else
             {
-                pass(hv, num2, MainCamera.GetComponent<Match>().vector);
+                pass(hv, power, MainCamera.GetComponent<Match>().vector);
             }
             GameObject.Find("Main Camera").GetComponent<Match>().bCanPlay = true;
             // At kick-off (minute 0 or just after half time) the taker is blocked for 0.75 s.
@@ -352,9 +352,9 @@ public class Player : MonoBehaviour
             if (hv == "home" && bBallOwner | bActivated && MainCamera.GetComponent<Match>().vector != new Vector3(0f, 0f, 0f))
             {
                 position = new Vector3(0f, 0f, 0f);
-                Vector3 vector5 = new Vector3(MainCamera.GetComponent<Match>().vector.x, 0f, -1f * MainCamera.GetComponent<Match>().vector.z);
+                Vector3 aim = new Vector3(MainCamera.GetComponent<Match>().vector.x, 0f, -1f * MainCamera.GetComponent<Match>().vector.z);
 
-                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(vector5), Time.time * fRspeed);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(aim), Time.time * fRspeed);
             }
         }
         else
@@ -399,14 +399,14 @@ public class Player : MonoBehaviour
             if (MainCamera.GetComponent<Match>().minute != 0f && MainCamera.GetComponent<Match>().minute != MainCamera.GetComponent<Match>().matchTime / 2f + 1f && hv == "home" && (bBallOwner | bActivated) & MainCamera.GetComponent<Match>().bCanPlay & MainCamera.GetComponent<Match>().vector != new Vector3(0f, 0f, 0f))
             {
                 position = new Vector3(0f, 0f, 0f);
-                Vector3 vector6 = new Vector3(MainCamera.GetComponent<Match>().vector.x, 0f, -1f * MainCamera.GetComponent<Match>().vector.z);
-                if (Quaternion.Angle(transform.rotation, Quaternion.LookRotation(vector6)) > 130f & !transform.FindChild("Futbolero_genericAnm").animation.IsPlaying("WSPstop") & lastWP + 5f < Time.fixedTime)
+                Vector3 aim = new Vector3(MainCamera.GetComponent<Match>().vector.x, 0f, -1f * MainCamera.GetComponent<Match>().vector.z);
+                if (Quaternion.Angle(transform.rotation, Quaternion.LookRotation(aim)) > 130f & !transform.FindChild("Futbolero_genericAnm").animation.IsPlaying("WSPstop") & lastWP + 5f < Time.fixedTime)
                 {
                     GetComponent<Anim>().setAnimation("WSPstop", true);
                     animation = "WSPstop";
                     lastWP = Time.fixedTime;
                 }
-                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(vector6), Time.time * fRspeed);
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(aim), Time.time * fRspeed);
                 performance = 1f;
                 // Movement scale is speed/6 times the performance and percentageSpeed factors.
                 // Example: 20 * 1 * 1 / 6 gives about 3.3 units per second.
@@ -417,8 +417,8 @@ public class Player : MonoBehaviour
                 }
             }
             // The team's chosen ball chaser targets the ball.
-            GameObject gameObject2 = MainCamera.GetComponent<Ball>().getGoodPlayerToBall(hv);
-            if (gameObject2 != null && !bBallOwner && MainCamera.GetComponent<Match>().bCanPlay && transform.gameObject == gameObject2.gameObject)
+            GameObject chaser = MainCamera.GetComponent<Ball>().getGoodPlayerToBall(hv);
+            if (chaser != null && !bBallOwner && MainCamera.GetComponent<Match>().bCanPlay && transform.gameObject == chaser.gameObject)
             {
                 position = getPositionByBall();
                 bNearToBall = true;
@@ -614,10 +614,10 @@ public class Player : MonoBehaviour
                 }
 
                 // The ball is placed in front of the owner's heading each frame.
-                Vector3 a2 = detour(transform.position, ballDistance, transform.rotation.eulerAngles.y);
+                Vector3 ballSpot = detour(transform.position, ballDistance, transform.rotation.eulerAngles.y);
                 if (transform.gameObject == MainCamera.GetComponent<Ball>().ballOwnerGO)
                 {
-                    GameObject.Find("Ball").transform.position = a2;
+                    GameObject.Find("Ball").transform.position = ballSpot;
                 }
 
                 GameObject.Find("Ball").rigidbody.AddRelativeTorque(0f, 0f, 5f);
@@ -813,10 +813,10 @@ public class Player : MonoBehaviour
         else if (hv == "visitor" && Ball.transform.position.x - 1f < transform.position.x && Ball.transform.position.x < 97f)
         {
             transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(Ball.transform.position - new Vector3(0f, Ball.transform.position.y, 0f) - new Vector3(100f, 0f, 25f)), Time.deltaTime * fRspeed);
-            Vector3 vector2 = normalizeVector(Ball.transform.position - new Vector3(100f, 0f, 25f)) * 5f;
-            transform.position = Vector3.MoveTowards(transform.position, vector2 + new Vector3(100f, 0f, 25f), Time.deltaTime);
+            Vector3 arcPoint = normalizeVector(Ball.transform.position - new Vector3(100f, 0f, 25f)) * 5f;
+            transform.position = Vector3.MoveTowards(transform.position, arcPoint + new Vector3(100f, 0f, 25f), Time.deltaTime);
             position = new Vector3(0f, 0f, 0f);
-            if (Vector3.Distance(transform.position, vector2 + new Vector3(100f, 0f, 25f)) > 0.5f)
+            if (Vector3.Distance(transform.position, arcPoint + new Vector3(100f, 0f, 25f)) > 0.5f)
             {
                 GetComponent<Anim>().setAnimation("Walk", false);
             }
@@ -847,14 +847,14 @@ public class Player : MonoBehaviour
     /// </summary>
     private void playerAutoMove()
     {
-        float num;
+        float side;
         if (hv == "home")
         {
-            num = 1f;
+            side = 1f;
         }
         else
         {
-            num = -1f;
+            side = -1f;
         }
 
         // The player-controlled or ball-owning player is not repositioned by the AI.
@@ -867,7 +867,7 @@ public class Player : MonoBehaviour
             return;
         }
         lastPosition = position;
-        string text = string.Empty;
+        string ownerSide = string.Empty;
         if (bNearToBall && blockedFor == 0f)
         {
             return;
@@ -891,7 +891,7 @@ public class Player : MonoBehaviour
         }
         if (MainCamera.GetComponent<Ball>().ballOwnerGO != null)
         {
-            text = MainCamera.GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().hv;
+            ownerSide = MainCamera.GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().hv;
         }
         // Visitors close to a home ball carrier try a slide tackle with a 3% chance per call.
         if (hv == "visitor" & Vector3.Distance(Ball.transform.position, transform.position) < 1.5f & MainCamera.GetComponent<Ball>().ballOwnerGO != null & UnityEngine.Random.Range(0f, 1f) < 0.03f && MainCamera.GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().hv == "home")
@@ -904,68 +904,68 @@ public class Player : MonoBehaviour
             return;
         }
         lastPositionChange = Time.fixedTime;
-        GameObject gameObject = MainCamera.GetComponent<Ball>().getNearestPlayerToBall(hv, transform.gameObject);
-        if (gameObject != null)
+        GameObject nearest = MainCamera.GetComponent<Ball>().getNearestPlayerToBall(hv, transform.gameObject);
+        if (nearest != null)
         {
             // The offset is measured from the teammate nearest the ball, relative to that
             // teammate's base slot. The whole team shifts with him.
-            targetPosition = gameObject.GetComponent<Player>().transform.position - gameObject.GetComponent<Player>().base_position;
+            targetPosition = nearest.GetComponent<Player>().transform.position - nearest.GetComponent<Player>().base_position;
         }
 
-        float d = 0f;
+        float homeLine = 0f;
         performance = 1f;
         // Each role gets its own random offset and pace, split by whether the ball holder is on
-        // this side. `num` mirrors the x offsets for the visitor.
-        if (text != hv)
+        // this side. `side` mirrors the x offsets for the visitor.
+        if (ownerSide != hv)
         {
             if (mark == "C")
             {
-                targetPosition += new Vector3(UnityEngine.Random.Range(2, -14), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+                targetPosition += new Vector3(UnityEngine.Random.Range(2, -14), 0f, UnityEngine.Random.Range(-2, 2)) * side;
                 performance = 0.85f;
             }
             else if (mark == "CW")
             {
-                targetPosition += new Vector3(UnityEngine.Random.Range(2, -14), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+                targetPosition += new Vector3(UnityEngine.Random.Range(2, -14), 0f, UnityEngine.Random.Range(-2, 2)) * side;
                 performance = 0.9f;
             }
             else if (mark == "M")
             {
-                targetPosition += new Vector3(UnityEngine.Random.Range(2, -14), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+                targetPosition += new Vector3(UnityEngine.Random.Range(2, -14), 0f, UnityEngine.Random.Range(-2, 2)) * side;
                 performance = 1.05f;
             }
             else if (mark == "W")
             {
-                targetPosition += new Vector3(UnityEngine.Random.Range(4, 10), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+                targetPosition += new Vector3(UnityEngine.Random.Range(4, 10), 0f, UnityEngine.Random.Range(-2, 2)) * side;
                 performance = 1.1f;
             }
             else if (mark == "F")
             {
-                targetPosition += new Vector3(UnityEngine.Random.Range(-2, -18), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+                targetPosition += new Vector3(UnityEngine.Random.Range(-2, -18), 0f, UnityEngine.Random.Range(-2, 2)) * side;
                 performance = 1.1f;
             }
         }
         else if (mark == "C")
         {
-            targetPosition += new Vector3(UnityEngine.Random.Range(0, -10), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+            targetPosition += new Vector3(UnityEngine.Random.Range(0, -10), 0f, UnityEngine.Random.Range(-2, 2)) * side;
             performance = 1.15f;
         }
         else if (mark == "CW")
         {
-            targetPosition += new Vector3(UnityEngine.Random.Range(2, -10), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+            targetPosition += new Vector3(UnityEngine.Random.Range(2, -10), 0f, UnityEngine.Random.Range(-2, 2)) * side;
             performance = 1.15f;
         }
         else if (mark == "M")
         {
-            targetPosition += new Vector3(UnityEngine.Random.Range(3, -3), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+            targetPosition += new Vector3(UnityEngine.Random.Range(3, -3), 0f, UnityEngine.Random.Range(-2, 2)) * side;
         }
         else if (mark == "W")
         {
-            targetPosition += new Vector3(UnityEngine.Random.Range(10, 20), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+            targetPosition += new Vector3(UnityEngine.Random.Range(10, 20), 0f, UnityEngine.Random.Range(-2, 2)) * side;
             performance = 0.85f;
         }
         else if (mark == "F")
         {
-            targetPosition += new Vector3(UnityEngine.Random.Range(5, 10), 0f, UnityEngine.Random.Range(-2, 2)) * num;
+            targetPosition += new Vector3(UnityEngine.Random.Range(5, 10), 0f, UnityEngine.Random.Range(-2, 2)) * side;
             performance = 0.8f;
         }
         // Only the teammate nearest the last ball owner may sprint (performance 1.25–1.4), checked
@@ -1025,19 +1025,19 @@ public class Player : MonoBehaviour
         {
             // Home players never move past the furthest opposing outfielder in x. This works like
             // a simple offside line.
-            float d2 = minMaxPosition("Visitor", "max");
-            if (position.x > d2)
+            float visitorLine = minMaxPosition("Visitor", "max");
+            if (position.x > visitorLine)
             {
-                position -= new Vector3(position.x - d2, 0f, 0f);
+                position -= new Vector3(position.x - visitorLine, 0f, 0f);
             }
         }
         else
         {
             // Visitors mirror this with the lowest home x.
-            d = minMaxPosition("Home", "min");
-            if (position.x < d)
+            homeLine = minMaxPosition("Home", "min");
+            if (position.x < homeLine)
             {
-                position += new Vector3(d - position.x, 0f, 0f);
+                position += new Vector3(homeLine - position.x, 0f, 0f);
             }
         }
 
@@ -1059,29 +1059,28 @@ public class Player : MonoBehaviour
     /// </summary>
     private float minMaxPosition(string hv, string minMax)
     {
-        float num = 0f;
+        float edgeX = 0f;
         if (minMax == "min")
         {
-            num = 500f;
+            edgeX = 500f;
         }
         else
         {
-            num = 0f;
+            edgeX = 0f;
         }
 
-        GameObject[] array = GameObject.FindGameObjectsWithTag(hv);
-        foreach (GameObject gameObject in array)
+        foreach (GameObject player in GameObject.FindGameObjectsWithTag(hv))
         {
-            if (gameObject.GetComponent<Player>().index != 1)
+            if (player.GetComponent<Player>().index != 1)
             {
-                if (gameObject.GetComponent<Player>().transform.position.x < num & minMax == "min" || gameObject.GetComponent<Player>().transform.position.x > num & minMax == "max")
+                if (player.GetComponent<Player>().transform.position.x < edgeX & minMax == "min" || player.GetComponent<Player>().transform.position.x > edgeX & minMax == "max")
                 {
-                    num = gameObject.GetComponent<Player>().transform.position.x;
+                    edgeX = player.GetComponent<Player>().transform.position.x;
                 }
             }
         }
 
-        return num;
+        return edgeX;
     }
 
     /// <summary>
@@ -1100,13 +1099,13 @@ public class Player : MonoBehaviour
         }
 
         Vector3 vector = MainCamera.GetComponent<Match>().vector;
-        float num = 0f;
+        float angleToGoal = 0f;
         if (hv == "home")
         {
-            num = Quaternion.Angle(Quaternion.LookRotation(vector), Quaternion.LookRotation(new Vector3(100f, 0f, 25f)));
+            angleToGoal = Quaternion.Angle(Quaternion.LookRotation(vector), Quaternion.LookRotation(new Vector3(100f, 0f, 25f)));
         }
         // For the home team, height is taken from x (65%) and later replaced by the standard lift.
-        if ((num < 60f || num > 60f) && hv == "home")
+        if ((angleToGoal < 60f || angleToGoal > 60f) && hv == "home")
         {
             vector = MainCamera.GetComponent<Match>().vector;
             vector = new Vector3(vector.x, vector.x * 0.65f, vector.z);
@@ -1117,16 +1116,16 @@ public class Player : MonoBehaviour
             vector = new Vector3(-100f, 55f, -25 + UnityEngine.Random.Range(5, -5));
         }
 
-        // d is the larger of |x| and |z| before the lift is added. Dividing the force by it makes
-        // the horizontal push roughly the same size whatever the length of the aim vector.
-        float d;
+        // largestAxis is the larger of |x| and |z| before the lift is added. Dividing the force by
+        // it makes the horizontal push roughly the same size whatever the length of the aim vector.
+        float largestAxis;
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
-            d = Mathf.Abs(vector.x);
+            largestAxis = Mathf.Abs(vector.x);
         }
         else
         {
-            d = Mathf.Abs(vector.z);
+            largestAxis = Mathf.Abs(vector.z);
         }
 
         // The z component is mirrored before the force is applied. Match.vector is stored with z
@@ -1143,19 +1142,13 @@ public class Player : MonoBehaviour
             vector += new Vector3(0f, Mathf.Abs(vector.z / 1.2f), 0f);
         }
 
-        MonoBehaviour.print(string.Concat(new object[]
-        {
-            "vector keeper kick ",
-            vector,
-            " force: ",
-            vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / d
-        }));
+        MonoBehaviour.print("vector keeper kick " + vector + " force: " + vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / largestAxis);
         // The ball is dropped to y = 0 before the force is added, so every kick starts from the
         // ground.
         GameObject.Find("Ball").transform.position = GameObject.Find("Ball").transform.position + new Vector3(0f, -GameObject.Find("Ball").transform.position.y, 0f);
-        // Force = direction * mass * strenght * 300 / d. Example: mass 1, strenght 8.5, d 30 and x
-        // 30 give 255 along x.
-        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / d);
+        // Force = direction * mass * strenght * 300 / largestAxis. Example: mass 1, strenght 8.5,
+        // largestAxis 30 and x 30 give 255 along x.
+        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / largestAxis);
         GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(null);
         GameObject.Find("Main Camera").GetComponent<Ball>().lastAction = "keeperKick";
         GameObject.Find("Main Camera").GetComponent<Controller>().resetController();
@@ -1167,7 +1160,7 @@ public class Player : MonoBehaviour
     public void kick()
     {
         GetComponent<Anim>().setAnimation("Kick", true);
-        float num = UnityEngine.Random.Range(6.5f, 6.5f);
+        float power = UnityEngine.Random.Range(6.5f, 6.5f);
         Vector3 vector;
         if (Ball.transform.position.x < 50f & hv == "visitor")
         {
@@ -1181,20 +1174,20 @@ public class Player : MonoBehaviour
             vector = MainCamera.GetComponent<Match>().vector;
         }
 
-        float num2;
+        float largestAxis;
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
-            num2 = Mathf.Abs(vector.x);
+            largestAxis = Mathf.Abs(vector.x);
         }
         else
         {
-            num2 = Mathf.Abs(vector.z);
+            largestAxis = Mathf.Abs(vector.z);
         }
 
         // Guards the later division when the aim vector has no horizontal length.
-        if (num2 == 0f)
+        if (largestAxis == 0f)
         {
-            num2 = 1f;
+            largestAxis = 1f;
         }
 
         vector = new Vector3(vector.x, 0f, -1f * vector.z);
@@ -1209,7 +1202,7 @@ public class Player : MonoBehaviour
         }
 
         GameObject.Find("Ball").transform.position = GameObject.Find("Ball").transform.position + new Vector3(0f, -GameObject.Find("Ball").transform.position.y, 0f);
-        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * num * 300f / num2);
+        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * power * 300f / largestAxis);
         GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(null);
         GameObject.Find("Main Camera").GetComponent<Ball>().lastAction = "kick";
         blockedFor = 0.75f;
@@ -1239,13 +1232,13 @@ public class Player : MonoBehaviour
         }
 
         GameObject.Find("BallSound").audio.Play();
-        float a = UnityEngine.Random.Range(5f, 9f);
+        float power = UnityEngine.Random.Range(5f, 9f);
         Vector3 vector;
         if (Ball.transform.position.x < 50f)
         {
             GameObject.Find("Main Camera").GetComponent<Ball>().shotDistance = Vector3.Distance(Ball.transform.position, new Vector3(0f, 0f, 25f));
             // The aim vector toward the home goal at (0,0,25) is scaled by 1000 and jittered by up
-            // to 8 in z. After the division by num only its direction matters.
+            // to 8 in z. After the division by largestAxis only its direction matters.
             vector = (new Vector3(0f, 0f, 25f) - Ball.transform.position + new Vector3(0f, 0f, UnityEngine.Random.Range(-8, 8))) * 1000f;
             vector = new Vector3(vector.x, vector.y, vector.z * -1f);
         }
@@ -1261,20 +1254,20 @@ public class Player : MonoBehaviour
             }
         }
 
-        float num;
+        float largestAxis;
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
-            num = Mathf.Abs(vector.x);
+            largestAxis = Mathf.Abs(vector.x);
         }
         else
         {
-            num = Mathf.Abs(vector.z);
+            largestAxis = Mathf.Abs(vector.z);
         }
 
         // Prevents a division by zero when the aim vector is zero.
-        if (num == 0f)
+        if (largestAxis == 0f)
         {
-            num = 1f;
+            largestAxis = 1f;
         }
 
         // Shots get the flattest lift (a fifth of the dominant axis).
@@ -1289,7 +1282,7 @@ public class Player : MonoBehaviour
         }
 
         GameObject.Find("Ball").transform.position = GameObject.Find("Ball").transform.position + new Vector3(0f, -GameObject.Find("Ball").transform.position.y, 0f);
-        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * a * 300f / num);
+        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * power * 300f / largestAxis);
         GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(null);
         GameObject.Find("Main Camera").GetComponent<Ball>().lastAction = "shot";
         blockedFor = 0.75f;
@@ -1313,25 +1306,24 @@ public class Player : MonoBehaviour
 
         // A point projected from the ball. Only its z, compared with the keeper's z, decides which
         // way the keeper dives.
-        Vector3 vector2 = detour(Ball.transform.position, d, angle);
-        GameObject[] array = GameObject.FindGameObjectsWithTag(hv);
+        Vector3 divePoint = detour(Ball.transform.position, d, angle);
         // Each keeper on the defending team steps 2 units toward that side, plays Catch, and is
         // frozen for 1 s by blockedFor.
-        foreach (GameObject gameObject in array)
+        foreach (GameObject keeper in GameObject.FindGameObjectsWithTag(hv))
         {
-            if (gameObject.GetComponent<Player>().mark == "G")
+            if (keeper.GetComponent<Player>().mark == "G")
             {
-                if (vector2.z > gameObject.transform.position.z)
+                if (divePoint.z > keeper.transform.position.z)
                 {
-                    gameObject.GetComponent<Player>().position = gameObject.GetComponent<Player>().transform.position + new Vector3(0f, 0f, 2f);
+                    keeper.GetComponent<Player>().position = keeper.GetComponent<Player>().transform.position + new Vector3(0f, 0f, 2f);
                 }
                 else
                 {
-                    gameObject.GetComponent<Player>().position = gameObject.GetComponent<Player>().transform.position + new Vector3(0f, 0f, -2f);
+                    keeper.GetComponent<Player>().position = keeper.GetComponent<Player>().transform.position + new Vector3(0f, 0f, -2f);
                 }
 
-                gameObject.GetComponent<Anim>().setAnimation("Catch", true);
-                gameObject.GetComponent<Player>().blockedFor = 1f;
+                keeper.GetComponent<Anim>().setAnimation("Catch", true);
+                keeper.GetComponent<Player>().blockedFor = 1f;
             }
         }
 
@@ -1349,19 +1341,19 @@ public class Player : MonoBehaviour
         blockedFor = 0.5f;
         MainCamera.GetComponent<Aut>().bAut = false;
         MainCamera.GetComponent<Camera>().bAut = false;
-        float num;
+        float largestAxis;
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
-            num = Mathf.Abs(vector.x);
+            largestAxis = Mathf.Abs(vector.x);
         }
         else
         {
-            num = Mathf.Abs(vector.z);
+            largestAxis = Mathf.Abs(vector.z);
         }
         // A zero aim is kicked with no push instead of a division by zero.
-        if (num == 0f)
+        if (largestAxis == 0f)
         {
-            num = 1f;
+            largestAxis = 1f;
         }
 
         vector = new Vector3(vector.x, 0f, -1f * vector.z);
@@ -1376,7 +1368,7 @@ public class Player : MonoBehaviour
 
         GameObject.Find("Ball").rigidbody.velocity = Vector3.zero;
         GameObject.Find("Ball").transform.position = GameObject.Find("Ball").transform.position + new Vector3(0f, 0.1f, 0f);
-        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / num);
+        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / largestAxis);
         GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(null);
         GameObject.Find("Main Camera").GetComponent<Ball>().lastAction = "corner";
         GameObject.Find("Main Camera").GetComponent<Controller>().resetController();
@@ -1394,8 +1386,8 @@ public class Player : MonoBehaviour
         }
 
         GameObject.Find("Ball").rigidbody.velocity = Vector3.zero;
-        Vector3 vector2 = Vector3.zero;
-        bool flag = false;
+        Vector3 toTeammate = Vector3.zero;
+        bool bReceiverFound = false;
         string tag;
         if (hv == "home")
         {
@@ -1406,48 +1398,47 @@ public class Player : MonoBehaviour
             tag = "Visitor";
         }
 
-        GameObject[] array = GameObject.FindGameObjectsWithTag(tag);
+        GameObject[] teammates = GameObject.FindGameObjectsWithTag(tag);
         GameObject.Find("Main Camera").GetComponent<Public>().setPlayerDistanceToBall(hv);
         // Candidates are visited in distanceOrderToBall order from 1 to 10. That ordering must be
         // filled by setPlayerDistanceToBall just above, before this loop runs.
         int j = 1;
         while (j < 11)
         {
-            if (!flag)
+            if (!bReceiverFound)
             {
-                GameObject[] array2 = array;
-                foreach (GameObject gameObject in array2)
+                foreach (GameObject teammate in teammates)
                 {
-                    if (gameObject.GetComponent<Player>().distanceOrderToBall == j)
+                    if (teammate.GetComponent<Player>().distanceOrderToBall == j)
                     {
-                        vector2 = gameObject.transform.position - Ball.transform.position;
-                        vector2 = new Vector3(vector2.x, 0f, vector2.z * -1f);
-                        float num = Vector3.Distance(gameObject.transform.position, Ball.transform.position);
+                        toTeammate = teammate.transform.position - Ball.transform.position;
+                        toTeammate = new Vector3(toTeammate.x, 0f, toTeammate.z * -1f);
+                        float distance = Vector3.Distance(teammate.transform.position, Ball.transform.position);
                         // A long pass needs a teammate more than 20 units away and within 45
                         // degrees of the aimed direction. The first such player in distance order
                         // wins.
-                        if (num > 20f && Vector3.Angle(vector, vector2) < 45f)
+                        if (distance > 20f && Vector3.Angle(vector, toTeammate) < 45f)
                         {
                             // This product is overwritten at once by the distance table below.
-                            strenght = strenght * Vector3.Distance(gameObject.transform.position, Ball.transform.position) / 1.5f;
+                            strenght = strenght * Vector3.Distance(teammate.transform.position, Ball.transform.position) / 1.5f;
                             // Power buckets by receiver distance, clamped afterwards to [1.5, 4].
-                            if (num < 5f)
+                            if (distance < 5f)
                             {
                                 strenght = 2.3f;
                             }
-                            else if (num < 10f)
+                            else if (distance < 10f)
                             {
                                 strenght = 3f;
                             }
-                            else if (num < 15f)
+                            else if (distance < 15f)
                             {
                                 strenght = 3.5f;
                             }
-                            else if (num < 20f)
+                            else if (distance < 20f)
                             {
                                 strenght = 4f;
                             }
-                            else if (num < 25f)
+                            else if (distance < 25f)
                             {
                                 strenght = 4.5f;
                             }
@@ -1465,24 +1456,24 @@ public class Player : MonoBehaviour
                                 strenght = 4f;
                             }
 
-                            GameObject.Find("Ball").transform.rotation = Quaternion.LookRotation(new Vector3(gameObject.transform.position.x, 0f, -1f * gameObject.transform.position.z));
+                            GameObject.Find("Ball").transform.rotation = Quaternion.LookRotation(new Vector3(teammate.transform.position.x, 0f, -1f * teammate.transform.position.z));
                             drawLineFrom = Ball.transform.position;
-                            drawLineTo = gameObject.transform.position;
+                            drawLineTo = teammate.transform.position;
                             vector = drawLineTo - drawLineFrom;
                             // The aim is replaced by the straight line to the receiver, in the
                             // same z-flipped convention as Match.vector.
                             vector = new Vector3(vector.x, 0.1f, -1f * vector.z);
-                            GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = gameObject.gameObject;
+                            GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = teammate;
                             // The receiver is marked for 2.5 s. Update uses passToPlayerGO to
                             // freeze the receiver and play the receive animation.
                             GameObject.Find("Main Camera").GetComponent<Ball>().timeToCheckpassToPlayerGO = 2.5f;
                             // The receiver's capsule is enlarged (radius 3, height 6) so the
                             // incoming ball is easier to meet.
-                            CapsuleCollider component = gameObject.transform.GetComponent<CapsuleCollider>();
-                            component.height = 6f;
-                            component.radius = 3f;
-                            component.center = new Vector3(0f, 0.06f, -0.6f);
-                            flag = true;
+                            CapsuleCollider capsule = teammate.transform.GetComponent<CapsuleCollider>();
+                            capsule.height = 6f;
+                            capsule.radius = 3f;
+                            capsule.center = new Vector3(0f, 0.06f, -0.6f);
+                            bReceiverFound = true;
                             break;
                         }
                     }
@@ -1492,21 +1483,21 @@ public class Player : MonoBehaviour
             j++;
         }
 
-        // If no receiver matched, `vector` is still the raw aim passed in, and num2 may be 0; it
+        // If no receiver matched, `vector` is still the raw aim passed in, and largestAxis may be 0; it
         // then becomes 1 before the push, so a zero aim gives none.
-        float num2;
+        float largestAxis;
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
-            num2 = Mathf.Abs(vector.x);
+            largestAxis = Mathf.Abs(vector.x);
         }
         else
         {
-            num2 = Mathf.Abs(vector.z);
+            largestAxis = Mathf.Abs(vector.z);
         }
 
         // Base lift is 3% of the dominant axis. The extra third below makes a long pass noticeably
         // lofted.
-        vector = new Vector3(vector.x, 0.03f * num2, -1f * vector.z);
+        vector = new Vector3(vector.x, 0.03f * largestAxis, -1f * vector.z);
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
             vector += new Vector3(0f, Mathf.Abs(vector.x / 3f), 0f);
@@ -1515,27 +1506,27 @@ public class Player : MonoBehaviour
         {
             vector += new Vector3(0f, Mathf.Abs(vector.z / 3f), 0f);
         }
-        if (num2 == 0f)
+        if (largestAxis == 0f)
         {
-            num2 = 1f;
+            largestAxis = 1f;
         }
 
         GameObject.Find("Ball").transform.position = GameObject.Find("Ball").transform.position + new Vector3(0f, -GameObject.Find("Ball").transform.position.y, 0f);
-        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / num2);
+        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / largestAxis);
         GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(null);
         GameObject.Find("Main Camera").GetComponent<Ball>().lastAction = "longPass";
         GameObject.Find("Main Camera").GetComponent<Controller>().resetController();
         // Players from either team standing within 1.7 of the ball are blocked for 0.75 s, so they
         // don't regain it on the next frame.
-        GameObject gameObject2 = MainCamera.GetComponent<Ball>().getNearestPlayerToBall("home", transform.gameObject);
-        GameObject gameObject3 = MainCamera.GetComponent<Ball>().getNearestPlayerToBall("visitor", transform.gameObject);
-        if (Vector3.Distance(Ball.transform.position, gameObject2.transform.position) < 1.7f)
+        GameObject nearestHome = MainCamera.GetComponent<Ball>().getNearestPlayerToBall("home", transform.gameObject);
+        GameObject nearestVisitor = MainCamera.GetComponent<Ball>().getNearestPlayerToBall("visitor", transform.gameObject);
+        if (Vector3.Distance(Ball.transform.position, nearestHome.transform.position) < 1.7f)
         {
-            gameObject2.GetComponent<Player>().blockedFor = 0.75f;
+            nearestHome.GetComponent<Player>().blockedFor = 0.75f;
         }
-        if (Vector3.Distance(Ball.transform.position, gameObject3.transform.position) < 1.7f)
+        if (Vector3.Distance(Ball.transform.position, nearestVisitor.transform.position) < 1.7f)
         {
-            gameObject3.GetComponent<Player>().blockedFor = 0.75f;
+            nearestVisitor.GetComponent<Player>().blockedFor = 0.75f;
         }
         // The passer is blocked too, for the same reason.
         blockedFor = 0.75f;
@@ -1553,8 +1544,8 @@ public class Player : MonoBehaviour
         }
 
         GameObject.Find("Ball").rigidbody.velocity = Vector3.zero;
-        Vector3 vector2 = Vector3.zero;
-        bool flag = false;
+        Vector3 toTeammate = Vector3.zero;
+        bool bReceiverFound = false;
         string tag;
         if (hv == "home")
         {
@@ -1565,43 +1556,42 @@ public class Player : MonoBehaviour
             tag = "Visitor";
         }
 
-        GameObject[] array = GameObject.FindGameObjectsWithTag(tag);
+        GameObject[] teammates = GameObject.FindGameObjectsWithTag(tag);
         GameObject.Find("Main Camera").GetComponent<Public>().setPlayerDistanceToBall(hv);
         int j = 1;
         // Same search as longPass, but over up to 49 order slots. Any teammate more than 1 unit
         // away within 35 degrees qualifies.
         while (j < 50)
         {
-            if (!flag)
+            if (!bReceiverFound)
             {
-                GameObject[] array2 = array;
-                foreach (GameObject gameObject in array2)
+                foreach (GameObject teammate in teammates)
                 {
-                    if (gameObject.GetComponent<Player>().distanceOrderToBall == j)
+                    if (teammate.GetComponent<Player>().distanceOrderToBall == j)
                     {
-                        vector2 = gameObject.transform.position - Ball.transform.position;
-                        vector2 = new Vector3(vector2.x, 0f, vector2.z * -1f);
-                        float num = Vector3.Distance(gameObject.transform.position, Ball.transform.position);
-                        if (num > 1f && Vector3.Angle(vector, vector2) < 35f)
+                        toTeammate = teammate.transform.position - Ball.transform.position;
+                        toTeammate = new Vector3(toTeammate.x, 0f, toTeammate.z * -1f);
+                        float distance = Vector3.Distance(teammate.transform.position, Ball.transform.position);
+                        if (distance > 1f && Vector3.Angle(vector, toTeammate) < 35f)
                         {
-                            strenght = strenght * Vector3.Distance(gameObject.transform.position, Ball.transform.position) / 1.5f;
-                            if (num < 5f)
+                            strenght = strenght * Vector3.Distance(teammate.transform.position, Ball.transform.position) / 1.5f;
+                            if (distance < 5f)
                             {
                                 strenght = 2.3f;
                             }
-                            else if (num < 10f)
+                            else if (distance < 10f)
                             {
                                 strenght = 3f;
                             }
-                            else if (num < 15f)
+                            else if (distance < 15f)
                             {
                                 strenght = 3.5f;
                             }
-                            else if (num < 20f)
+                            else if (distance < 20f)
                             {
                                 strenght = 4f;
                             }
-                            else if (num < 25f)
+                            else if (distance < 25f)
                             {
                                 strenght = 4.5f;
                             }
@@ -1619,18 +1609,18 @@ public class Player : MonoBehaviour
                                 strenght = 4f;
                             }
 
-                            GameObject.Find("Ball").transform.rotation = Quaternion.LookRotation(new Vector3(gameObject.transform.position.x, 0f, -1f * gameObject.transform.position.z));
+                            GameObject.Find("Ball").transform.rotation = Quaternion.LookRotation(new Vector3(teammate.transform.position.x, 0f, -1f * teammate.transform.position.z));
                             drawLineFrom = Ball.transform.position;
-                            drawLineTo = gameObject.transform.position;
+                            drawLineTo = teammate.transform.position;
                             vector = drawLineTo - drawLineFrom;
                             vector = new Vector3(vector.x, 0.1f, -1f * vector.z);
-                            GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = gameObject.gameObject;
+                            GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = teammate;
                             GameObject.Find("Main Camera").GetComponent<Ball>().timeToCheckpassToPlayerGO = 2.5f;
-                            CapsuleCollider component = gameObject.transform.GetComponent<CapsuleCollider>();
-                            component.height = 6f;
-                            component.radius = 3f;
-                            component.center = new Vector3(0f, 0.06f, -0.6f);
-                            flag = true;
+                            CapsuleCollider capsule = teammate.transform.GetComponent<CapsuleCollider>();
+                            capsule.height = 6f;
+                            capsule.radius = 3f;
+                            capsule.center = new Vector3(0f, 0.06f, -0.6f);
+                            bReceiverFound = true;
                             break;
                         }
                     }
@@ -1640,19 +1630,19 @@ public class Player : MonoBehaviour
             j++;
         }
 
-        float num2;
+        float largestAxis;
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
-            num2 = Mathf.Abs(vector.x);
+            largestAxis = Mathf.Abs(vector.x);
         }
         else
         {
-            num2 = Mathf.Abs(vector.z);
+            largestAxis = Mathf.Abs(vector.z);
         }
 
         // Lift is computed, then discarded: y is zeroed again below, so a ground pass is always
         // flat.
-        vector = new Vector3(vector.x, 0.03f * num2, -1f * vector.z);
+        vector = new Vector3(vector.x, 0.03f * largestAxis, -1f * vector.z);
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
             vector += new Vector3(0f, Mathf.Abs(vector.x / 5f), 0f);
@@ -1665,9 +1655,9 @@ public class Player : MonoBehaviour
         vector = new Vector3(vector.x, 0f, vector.z);
         GameObject.Find("Ball").transform.position = GameObject.Find("Ball").transform.position + new Vector3(0f, -GameObject.Find("Ball").transform.position.y, 0f);
         // Without a receiver the aim can be zero; no force is applied in that case.
-        if (num2 != 0f)
+        if (largestAxis != 0f)
         {
-            GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / num2);
+            GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / largestAxis);
         }
         GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(null);
         GameObject.Find("Main Camera").GetComponent<Ball>().lastAction = "pass";
@@ -1675,20 +1665,19 @@ public class Player : MonoBehaviour
         // behind, 8 sideways) marks the passer as passToPlayerGO for 1.5 s.
         if (MainCamera.GetComponent<Ball>().passToPlayerGO == null)
         {
-            GameObject[] array3 = array;
-            foreach (GameObject gameObject2 in array3)
+            foreach (GameObject teammate in teammates)
             {
                 if (vector.z > 0f & vector.x > 0f)
                 {
-                    if (gameObject2.transform.position.x + 7f > base.transform.position.x)
+                    if (teammate.transform.position.x + 7f > transform.position.x)
                     {
-                        if (gameObject2.transform.position.x - 4f < base.transform.position.x)
+                        if (teammate.transform.position.x - 4f < transform.position.x)
                         {
-                            if (gameObject2.transform.position.z > base.transform.position.z)
+                            if (teammate.transform.position.z > transform.position.z)
                             {
-                                if (gameObject2.transform.position.z < base.transform.position.z + 8f)
+                                if (teammate.transform.position.z < transform.position.z + 8f)
                                 {
-                                    GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = base.transform.gameObject;
+                                    GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = transform.gameObject;
                                     GameObject.Find("Main Camera").GetComponent<Ball>().timeToCheckpassToPlayerGO = 1.5f;
                                 }
                             }
@@ -1698,15 +1687,15 @@ public class Player : MonoBehaviour
                 }
                 if (vector.z > 0f & vector.x < 0f)
                 {
-                    if (gameObject2.transform.position.x - 7f < base.transform.position.x)
+                    if (teammate.transform.position.x - 7f < transform.position.x)
                     {
-                        if (gameObject2.transform.position.x + 4f > base.transform.position.x)
+                        if (teammate.transform.position.x + 4f > transform.position.x)
                         {
-                            if (gameObject2.transform.position.z > base.transform.position.z)
+                            if (teammate.transform.position.z > transform.position.z)
                             {
-                                if (gameObject2.transform.position.z < base.transform.position.z + 8f)
+                                if (teammate.transform.position.z < transform.position.z + 8f)
                                 {
-                                    GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = base.transform.gameObject;
+                                    GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = transform.gameObject;
                                     GameObject.Find("Main Camera").GetComponent<Ball>().timeToCheckpassToPlayerGO = 1.5f;
                                 }
                             }
@@ -1716,15 +1705,15 @@ public class Player : MonoBehaviour
                 }
                 if (vector.z < 0f & vector.x > 0f)
                 {
-                    if (gameObject2.transform.position.x + 7f > base.transform.position.x)
+                    if (teammate.transform.position.x + 7f > transform.position.x)
                     {
-                        if (gameObject2.transform.position.x - 4f < base.transform.position.x)
+                        if (teammate.transform.position.x - 4f < transform.position.x)
                         {
-                            if (gameObject2.transform.position.z < base.transform.position.z)
+                            if (teammate.transform.position.z < transform.position.z)
                             {
-                                if (gameObject2.transform.position.z + 8f > base.transform.position.z)
+                                if (teammate.transform.position.z + 8f > transform.position.z)
                                 {
-                                    GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = base.transform.gameObject;
+                                    GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = transform.gameObject;
                                     GameObject.Find("Main Camera").GetComponent<Ball>().timeToCheckpassToPlayerGO = 1.5f;
                                 }
                             }
@@ -1734,15 +1723,15 @@ public class Player : MonoBehaviour
                 }
                 if (vector.z < 0f & vector.x < 0f)
                 {
-                    if (gameObject2.transform.position.x - 7f < base.transform.position.x)
+                    if (teammate.transform.position.x - 7f < transform.position.x)
                     {
-                        if (gameObject2.transform.position.x + 4f > base.transform.position.x)
+                        if (teammate.transform.position.x + 4f > transform.position.x)
                         {
-                            if (gameObject2.transform.position.z < base.transform.position.z)
+                            if (teammate.transform.position.z < transform.position.z)
                             {
-                                if (gameObject2.transform.position.z + 8f > base.transform.position.z)
+                                if (teammate.transform.position.z + 8f > transform.position.z)
                                 {
-                                    GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = base.transform.gameObject;
+                                    GameObject.Find("Main Camera").GetComponent<Ball>().passToPlayerGO = transform.gameObject;
                                     GameObject.Find("Main Camera").GetComponent<Ball>().timeToCheckpassToPlayerGO = 1.5f;
                                 }
                             }
@@ -1752,16 +1741,16 @@ public class Player : MonoBehaviour
             }
         }
 
-        GameObject gameObject3 = MainCamera.GetComponent<Ball>().getNearestPlayerToBall("home", transform.gameObject);
-        GameObject gameObject4 = MainCamera.GetComponent<Ball>().getNearestPlayerToBall("visitor", transform.gameObject);
-        if (Vector3.Distance(Ball.transform.position, gameObject3.transform.position) < 1.7f)
+        GameObject nearestHome = MainCamera.GetComponent<Ball>().getNearestPlayerToBall("home", transform.gameObject);
+        GameObject nearestVisitor = MainCamera.GetComponent<Ball>().getNearestPlayerToBall("visitor", transform.gameObject);
+        if (Vector3.Distance(Ball.transform.position, nearestHome.transform.position) < 1.7f)
         {
-            gameObject3.GetComponent<Player>().blockedFor = 0.75f;
+            nearestHome.GetComponent<Player>().blockedFor = 0.75f;
         }
 
-        if (Vector3.Distance(Ball.transform.position, gameObject4.transform.position) < 1.7f)
+        if (Vector3.Distance(Ball.transform.position, nearestVisitor.transform.position) < 1.7f)
         {
-            gameObject4.GetComponent<Player>().blockedFor = 0.75f;
+            nearestVisitor.GetComponent<Player>().blockedFor = 0.75f;
         }
 
         GameObject.Find("Main Camera").GetComponent<Controller>().resetController();
@@ -1780,20 +1769,20 @@ public class Player : MonoBehaviour
         MainCamera.GetComponent<Camera>().bAut = false;
         MainCamera.GetComponent<Aut>().bAut = false;
         GetComponent<Anim>().setAnimation("Aut", true);
-        float num;
+        float largestAxis;
         if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
         {
-            num = Mathf.Abs(vector.x);
+            largestAxis = Mathf.Abs(vector.x);
         }
         else
         {
-            num = Mathf.Abs(vector.z);
+            largestAxis = Mathf.Abs(vector.z);
         }
 
         // A zero aim is thrown with no push instead of a division by zero.
-        if (num == 0f)
+        if (largestAxis == 0f)
         {
-            num = 1f;
+            largestAxis = 1f;
         }
 
         vector = new Vector3(vector.x, 0f, -1f * vector.z);
@@ -1806,7 +1795,7 @@ public class Player : MonoBehaviour
             vector += new Vector3(0f, Mathf.Abs(vector.z / 5f), 0f);
         }
 
-        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / num);
+        GameObject.Find("Ball").rigidbody.AddForce(vector * GameObject.Find("Ball").rigidbody.mass * strenght * 300f / largestAxis);
         GameObject.Find("Main Camera").GetComponent<Ball>().setBallOwner(null);
         GameObject.Find("Main Camera").GetComponent<Controller>().resetController();
     }
@@ -1845,8 +1834,8 @@ public class Player : MonoBehaviour
     /// </summary>
     private void Start()
     {
-        Ball = GameObject.Find("Ball").gameObject;
-        MainCamera = GameObject.Find("Main Camera").gameObject;
+        Ball = GameObject.Find("Ball");
+        MainCamera = GameObject.Find("Main Camera");
         tWhite = (Texture2D)Resources.Load("white");
         tBlack = (Texture2D)Resources.Load("black");
         tRedBrown = (Texture2D)Resources.Load("red_brown");
@@ -1911,8 +1900,8 @@ public class Player : MonoBehaviour
         // Angle is in degrees, with 0 along +z and 90 along +x, so it matches a transform's
         // eulerAngles.y heading. Example: origin (0,0,0), distance 2, angle 90 gives (2,0,0). The
         // returned y is always 0.
-        float z = origin.z + distance * Mathf.Cos(angle * 0.017453292f);
-        float x = origin.x + distance * Mathf.Sin(angle * 0.017453292f);
+        float z = origin.z + distance * Mathf.Cos(angle * Mathf.Deg2Rad);
+        float x = origin.x + distance * Mathf.Sin(angle * Mathf.Deg2Rad);
         return new Vector3(x, 0f, z);
     }
 
@@ -1922,12 +1911,12 @@ public class Player : MonoBehaviour
     /// </summary>
     public GameObject getNearPlayerToBallOwner(string hv)
     {
-        float num = 100000f;
+        float nearestDistance = 100000f;
         GameObject result = null;
-        GameObject gameObject = MainCamera.GetComponent<Ball>().LBO;
-        if (gameObject == null)
+        GameObject origin = MainCamera.GetComponent<Ball>().LBO;
+        if (origin == null)
         {
-            gameObject = Ball.gameObject;
+            origin = Ball;
         }
 
         if (hv == "home")
@@ -1939,13 +1928,12 @@ public class Player : MonoBehaviour
             hv = "Visitor";
         }
 
-        GameObject[] array = GameObject.FindGameObjectsWithTag(hv);
-        foreach (GameObject gameObject2 in array)
+        foreach (GameObject player in GameObject.FindGameObjectsWithTag(hv))
         {
-            if (gameObject.gameObject != gameObject2.gameObject && Vector3.Distance(gameObject.transform.position, gameObject2.gameObject.transform.position) < num & Vector3.Distance(gameObject.transform.position, gameObject2.gameObject.transform.position) > 0f)
+            if (origin != player && Vector3.Distance(origin.transform.position, player.transform.position) < nearestDistance & Vector3.Distance(origin.transform.position, player.transform.position) > 0f)
             {
-                num = Vector3.Distance(gameObject.transform.position, gameObject2.gameObject.transform.position);
-                result = gameObject2.gameObject;
+                nearestDistance = Vector3.Distance(origin.transform.position, player.transform.position);
+                result = player;
             }
         }
 
