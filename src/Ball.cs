@@ -331,9 +331,7 @@ public class Ball : MonoBehaviour {
 				
 				if (noDefenderBlockingPass && p.gameObject !=LBO2  & p.transform.position.x<16 & p.transform.position.z>17) {
 					
-					Vector3 ppp = p.transform.position;
-					
-					if (ppp.z<33)
+					if (p.transform.position.z<33)
 					{
 					GOret2 = p.gameObject;
 					}
@@ -667,10 +665,9 @@ public class Ball : MonoBehaviour {
 			return;
 		}
 		
-		GameObject go = previousOwner;
 	
-		if (go != null & GO != null) {
-			if (go.GetComponent<Player>().hv != GO.GetComponent<Player>().hv) 
+		if (previousOwner != null & GO != null) {
+			if (previousOwner.GetComponent<Player>().hv != GO.GetComponent<Player>().hv) 
 			{
 				GO.GetComponent<Anim>().setAnimation("WSPstop",true);
 				GO.GetComponent<Player>().lastAnimation = "WSPstop";
@@ -737,8 +734,8 @@ public class Ball : MonoBehaviour {
 		
 		// The previous owner is held off the ball for 0.75 s, unless a tackle already blocked him
 		// for longer.
-		if (go != null && go != GO && go.GetComponent<Player>().blockedFor < 0.75f) {
-			go.GetComponent<Player>().blockedFor = 0.75f;
+		if (previousOwner != null && previousOwner != GO && previousOwner.GetComponent<Player>().blockedFor < 0.75f) {
+			previousOwner.GetComponent<Player>().blockedFor = 0.75f;
 		}
 
 		if (GO!=null) {

@@ -53,16 +53,16 @@ public class BallAction : MonoBehaviour
             // zero, which gives a short grace period after a restart.
             if (MainCamera.GetComponent<Match>().bCanPlay && this.blockBallFor < 0)
             {
-                float a = 0.0f;
+                float throwInZ = 0.0f;
                 if (this.transform.position.z > 50.3f)
                 {
                     // The throw-in spot sits 0.5 outside the line the ball crossed, e.g. z = 50.5
                     // past the far side and -0.5 past the near side.
-                    a = 50.5f;
+                    throwInZ = 50.5f;
                 }
                 else
                 {
-                    a = -0.5f;
+                    throwInZ = -0.5f;
                 }
 
                 GameObject.Find("Main Camera").GetComponent<Match>().bCanPlay = false;
@@ -71,7 +71,7 @@ public class BallAction : MonoBehaviour
 
                 // x comes from the camera, not the ball, so the throw is taken level with where
                 // the camera is.
-                this.autPosition = new Vector3(MainCamera.transform.position.x, 0.0f, a);
+                this.autPosition = new Vector3(MainCamera.transform.position.x, 0.0f, throwInZ);
             }
         }
 

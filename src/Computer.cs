@@ -142,18 +142,15 @@ public class Computer : MonoBehaviour
             }
 
 
-            string cas = string.Empty;
             if (this.Ball.transform.position.x < 23)
             {
                 // Int Random.Range(-5, -2) gives -5, -4 or -3, so the target lies 3 to 5 units
                 // toward lower x.
                 GameObject.Find("Main Camera").GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().position = GameObject.Find("Main Camera").GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().transform.position + new Vector3(Random.Range(-5, -2), 0, 0);
-                cas = "1";
             }
             else
             {
                 GameObject.Find("Main Camera").GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().position = GameObject.Find("Main Camera").GetComponent<Ball>().ballOwnerGO.GetComponent<Player>().transform.position + new Vector3(Random.Range(-5, -2), 0, 0);
-                cas = "2";
             }
             // Sound plays when the carrier is within 16 units of (0, 0, 25).
             if (Vector3.Distance(GameObject.Find("Main Camera").GetComponent<Ball>().ballOwnerGO.transform.position, new Vector3(0, 0, 25)) < 16)

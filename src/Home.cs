@@ -297,18 +297,18 @@ public class Home : MonoBehaviour {
                     GetComponent<Match>().HomeScores = string.Empty;
                     GetComponent<Match>().VisitorScores = string.Empty;
                     
-                    GameObject[] obj1 = GameObject.FindGameObjectsWithTag("Home");
-                    foreach(GameObject obj in obj1) {
+                    GameObject[] players = GameObject.FindGameObjectsWithTag("Home");
+                    foreach(GameObject player in players) {
                         print("1.change dress " + TeamHomeDressText);
                         // Only the first character of the dress text is used, so "5_5" loads
                         // "shirts/visitor_5". Material slot 1 is the one that gets the shirt.
-                        obj.transform.FindChild("Futbolero_genericAnm").transform.FindChild("futboller_v061_300.Shape001").renderer.materials[1].mainTexture = (Texture2D)Resources.Load("shirts/home_" + TeamHomeDressText.Substring(0,1));
+                        player.transform.FindChild("Futbolero_genericAnm").transform.FindChild("futboller_v061_300.Shape001").renderer.materials[1].mainTexture = (Texture2D)Resources.Load("shirts/home_" + TeamHomeDressText.Substring(0,1));
                     }
                     
-                    obj1 = GameObject.FindGameObjectsWithTag("Visitor");
-                    foreach(GameObject obj in obj1) {
+                    players = GameObject.FindGameObjectsWithTag("Visitor");
+                    foreach(GameObject player in players) {
                         print("2. change dress " + TeamVisitorsDressText);
-                        obj.transform.FindChild("Futbolero_genericAnm").transform.FindChild("futboller_v061_300.Shape001").renderer.materials[1].mainTexture = (Texture2D)Resources.Load("shirts/visitor_" + TeamVisitorsDressText.Substring(0,1));   
+                        player.transform.FindChild("Futbolero_genericAnm").transform.FindChild("futboller_v061_300.Shape001").renderer.materials[1].mainTexture = (Texture2D)Resources.Load("shirts/visitor_" + TeamVisitorsDressText.Substring(0,1));   
                     }
                     
                     // Scene change happens last, after the scores, names and kits are set.
@@ -694,15 +694,14 @@ public class Home : MonoBehaviour {
     /// distance 10 gives (origin.x, 0, origin.z + 10), and 90 gives (origin.x + 10, 0, origin.z).
     /// </summary>
     public Vector3 detour(Vector3 origin, float distance, float angle) {
-        float x = origin.z + distance * Mathf.Cos(angle * Mathf.PI / 180);
-        float z = origin.x + distance * Mathf.Sin(angle * Mathf.PI / 180);
-        return new Vector3(z, 0, x);
+        float z = origin.z + distance * Mathf.Cos(angle * Mathf.PI / 180);
+        float x = origin.x + distance * Mathf.Sin(angle * Mathf.PI / 180);
+        return new Vector3(x, 0, z);
     }
     
     #region PlayerPrefs
     private string readValueString(string param) {
-        string strVal = PlayerPrefs.GetString(param);
-        return strVal;
+        return PlayerPrefs.GetString(param);
     }
     
     private void saveValueString(string param, string val) {

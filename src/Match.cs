@@ -160,7 +160,6 @@ public class Match : MonoBehaviour {
             }
             else if ((MainCamera.GetComponent<Camera>().bKick && MainCamera.GetComponent<Kick>().ballOwner == "home" || MainCamera.GetComponent<Camera>().bPenalty && MainCamera.GetComponent<Penalty>().ballOwner == "home") && Input.GetMouseButton(0))
             {
-                Vector3 ballPos = this.Ball.transform.position;
                 // vector is filled in OnGUI from the on-screen pad; z is negated because screen y
                 // was flipped when it was built.
                 Vector3 p = MainCamera.GetComponent<Match>().vector;
@@ -180,7 +179,7 @@ public class Match : MonoBehaviour {
                 lineRenderer.SetWidth(0.01f, 0.01f);
                 for (int i = 0; i < 10; i++)
                 {
-                    lineRenderer.SetPosition(i, this.Ball.transform.position + p * (float)i);
+                    lineRenderer.SetPosition(i, this.Ball.transform.position + p * i);
                 }
             }
             else if (MainCamera.GetComponent<Camera>().bPenalty && MainCamera.GetComponent<Penalty>().ballOwner == "visitor")
@@ -290,12 +289,12 @@ public class Match : MonoBehaviour {
         if (quit) {
 		// Quit dialog: left button goes home, right button closes the dialog; both are invisible
 		// buttons over the texture.
-		GUI.DrawTexture(new Rect(Screen.width/2 - tx((int)696)/2, Screen.height/2 - ty((int)269)/2, tx(696), ty(269)), texturequit);
-		if(GUI.Button(new Rect(Screen.width/2 - tx((int)696)/2 + tx(65), Screen.height/2 - ty((int)269)/2 + ty(142), tx(250), ty(76)), string.Empty, new GUIStyle())){
+		GUI.DrawTexture(new Rect(Screen.width/2 - tx(696)/2, Screen.height/2 - ty(269)/2, tx(696), ty(269)), texturequit);
+		if(GUI.Button(new Rect(Screen.width/2 - tx(696)/2 + tx(65), Screen.height/2 - ty(269)/2 + ty(142), tx(250), ty(76)), string.Empty, new GUIStyle())){
 			GetComponent<Match>().bHome = true;
 			this.GetComponent<Camera>().setNewScene("bHome");
 		}
-		if(GUI.Button(new Rect(Screen.width/2 - tx((int)696)/2 + tx(65) + tx(250) + tx(75), Screen.height/2 - ty((int)269)/2 + ty(142), tx(250), ty(76)), string.Empty, new GUIStyle())){
+		if(GUI.Button(new Rect(Screen.width/2 - tx(696)/2 + tx(65) + tx(250) + tx(75), Screen.height/2 - ty(269)/2 + ty(142), tx(250), ty(76)), string.Empty, new GUIStyle())){
 			quit = false;
 		}
 		}
@@ -310,7 +309,7 @@ public class Match : MonoBehaviour {
 
         // Mouse presses count only inside the 500x500 bottom-left pad area; the eight keys give
         // fixed directions instead.
-        if ((Input.GetMouseButton(0) && Input.mousePosition.x < tx((int)500) && Input.mousePosition.y < ty((int)500)) | Input.GetKey(KeyCode.Q) | Input.GetKey(KeyCode.W) | Input.GetKey(KeyCode.E) |
+        if ((Input.GetMouseButton(0) && Input.mousePosition.x < tx(500) && Input.mousePosition.y < ty(500)) | Input.GetKey(KeyCode.Q) | Input.GetKey(KeyCode.W) | Input.GetKey(KeyCode.E) |
             Input.GetKey(KeyCode.D) | Input.GetKey(KeyCode.C) | Input.GetKey(KeyCode.X) | Input.GetKey(KeyCode.Z) | Input.GetKey(KeyCode.A))
         {
             Vector2 m = new Vector2(0, 0);
@@ -352,23 +351,23 @@ public class Match : MonoBehaviour {
             {
                 m = new Vector3(-5000, 0);
             }
-            Vector3 basic = new Vector3(tx((int)50) + tx((int)126) - tx((int)28), 0, Screen.height - ty((int)252) - ty((int)50) + ty((int)126) - ty((int)25));		
-            Vector3 centerOfCircle = new Vector3(tx((int)50) + tx((int)126), 0, Screen.height - ty((int)126) - ty((int)50));
+            Vector3 basic = new Vector3(tx(50) + tx(126) - tx(28), 0, Screen.height - ty(252) - ty(50) + ty(126) - ty(25));		
+            Vector3 centerOfCircle = new Vector3(tx(50) + tx(126), 0, Screen.height - ty(126) - ty(50));
             // GUI y runs downward, so mouse y is flipped into the same space as the pad centre.
             Vector3 mouse = new Vector3(m.x, 0, Screen.height - m.y);
 
             Quaternion rotMouseToZero = Quaternion.LookRotation(centerOfCircle - mouse);
             // The arrow sprite is placed 90 scaled pixels from the pad, turned to face the pressed
             // direction.
-            float xTemp = detour(basic, -tx((int)90), rotMouseToZero.eulerAngles.y).x;
-            float zTemp = detour(basic, -ty((int)90), rotMouseToZero.eulerAngles.y).z;
-            Rect rect = new Rect(xTemp, zTemp, tx((int)57), ty((int)50));
+            float xTemp = detour(basic, -tx(90), rotMouseToZero.eulerAngles.y).x;
+            float zTemp = detour(basic, -ty(90), rotMouseToZero.eulerAngles.y).z;
+            Rect rect = new Rect(xTemp, zTemp, tx(57), ty(50));
             Vector2 pivot = new Vector2(rect.xMin + rect.width * 0.5f, rect.yMin + rect.height * 0.5f);
 
             // The GUI matrix is restored so the rotation only affects the arrow.
             Matrix4x4 backupMatrix = GUI.matrix;
             GUIUtility.RotateAroundPivot(rotMouseToZero.eulerAngles.y * -1, pivot);
-            GUI.DrawTexture(new Rect(xTemp, zTemp, tx((int)57), ty((int)50)), arrow);
+            GUI.DrawTexture(new Rect(xTemp, zTemp, tx(57), ty(50)), arrow);
             GUI.matrix = backupMatrix;
 
             // In the second half the direction is negated because the teams have swapped ends.
@@ -458,7 +457,7 @@ public class Match : MonoBehaviour {
 
         // Random.Range on floats can return 11 only at the edge, so the name runs from bilboard_1
         // to bilboard_10 after the cast.
-        string sr = "bilboard_" + (int)Random.Range((float)1, (float)11);
+        string sr = "bilboard_" + (int)Random.Range(1f, 11f);
         b1.transform.FindChild("Panel_1").renderer.sharedMaterial.mainTexture = (Texture2D)Resources.Load(sr);
         b1.transform.FindChild("Panel_2").renderer.sharedMaterial.mainTexture = (Texture2D)Resources.Load(sr);
         // Banners line both long sides every 20 units; only the first three also go on the ends,
@@ -489,7 +488,7 @@ public class Match : MonoBehaviour {
     if (this.GetComponent<LineRenderer>() == null)
     {
         // Reuses an existing LineRenderer so a second one is never added.
-        lineRenderer = (LineRenderer)this.gameObject.AddComponent<LineRenderer>();
+        lineRenderer = this.gameObject.AddComponent<LineRenderer>();
     }
     else
     {
