@@ -488,8 +488,8 @@ public class Public : MonoBehaviour {
 		{
 			// angle is in degrees and is measured from the +z axis toward +x. This is why z uses
 			// cos and x uses sin. An angle of 0 moves straight along +z, and 90 moves along +x.
-			float z=origin.z+distance*Mathf.Cos(angle*0.01745329252f); // 1 degree = 0.01745329252 radian
-			float x =origin.x+distance*Mathf.Sin(angle*0.01745329252f);
+			float z=origin.z+distance*Mathf.Cos(angle*Mathf.Deg2Rad);
+			float x =origin.x+distance*Mathf.Sin(angle*Mathf.Deg2Rad);
 			
 			return new Vector3(x,0,z);
 		}
